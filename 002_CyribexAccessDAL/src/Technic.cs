@@ -1,0 +1,167 @@
+using System;
+using System.Text;
+using System.Data.OleDb;
+using Cyribex.IDAL;
+using Cyribex.DBUtility.AccessHelper;
+using Cyribex.Model;
+namespace Cyribex.AccessDAL
+{
+	/// <summary>
+	/// 数据访问类:Technic
+	/// </summary>
+	public class Technic:ITechnic
+	{
+		public Technic()
+		{}
+		#region  BasicMethod
+
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		public bool Exists(string technicID)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select count(1) from Technic");
+            strSql.Append(" where ID='" + SafeText(technicID) + " '");
+			object obj = OleDbHelper.GetSingle(strSql.ToString());
+			int cmdresult;
+			if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
+			{
+				cmdresult = 0;
+			}
+			else
+			{
+				cmdresult = int.Parse(obj.ToString());
+			}
+			if (cmdresult == 0)
+			{
+				return false;
+			}
+			else
+			{
+				return true;
+			}
+		}
+
+
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public void Add(Cyribex.Model.Technic model)
+		{
+			StringBuilder strSql=new StringBuilder();
+			StringBuilder strSql1=new StringBuilder();
+			StringBuilder strSql2=new StringBuilder();
+			if (model.ID != null)
+			{
+				strSql1.Append("ID,");
+				strSql2.Append("'"+SafeText(model.ID)+"',");
+			}
+			if (model.Name != null)
+			{
+				strSql1.Append("Name,");
+				strSql2.Append("'"+SafeText(model.Name)+"',");
+			}
+			if (model.Jm != null)
+			{
+				strSql1.Append("Jm,");
+				strSql2.Append("'"+SafeText(model.Jm)+"',");
+			}
+			if (model.Price != null)
+			{
+				strSql1.Append("Price,");
+				strSql2.Append(""+model.Price+",");
+			}
+			if (model.Type != null)
+			{
+				strSql1.Append("Type,");
+				strSql2.Append("'"+SafeText(model.Type)+"',");
+			}
+			if (model.Remark != null)
+			{
+				strSql1.Append("Remark,");
+				strSql2.Append("'"+SafeText(model.Remark)+"',");
+			}
+			if (model.Nodis != null)
+			{
+				strSql1.Append("Nodis,");
+				strSql2.Append(""+model.Nodis+",");
+			}
+			if (model.IGuid != null)
+			{
+				strSql1.Append("IGuid,");
+				strSql2.Append("'"+SafeText(model.IGuid)+"',");
+			}
+			strSql.Append("insert into Technic(");
+			strSql.Append(strSql1.ToString().Remove(strSql1.Length-1));
+			strSql.Append(")");
+			strSql.Append(" values (");
+			strSql.Append(strSql2.ToString().Remove(strSql2.Length-1));
+			strSql.Append(")");
+			OleDbHelper.ExecuteSql(strSql.ToString());
+		}
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public void Update(Cyribex.Model.Technic model)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("update Technic set ");
+			if (model.ID != null)
+			{
+				strSql.Append("ID='"+SafeText(model.ID)+"',");
+			}
+			if (model.Name != null)
+			{
+				strSql.Append("Name='"+SafeText(model.Name)+"',");
+			}
+			if (model.Jm != null)
+			{
+				strSql.Append("Jm='"+SafeText(model.Jm)+"',");
+			}
+			if (model.Price != null)
+			{
+				strSql.Append("Price="+model.Price+",");
+			}
+			if (model.Type != null)
+			{
+				strSql.Append("Type='"+SafeText(model.Type)+"',");
+			}
+			if (model.Remark != null)
+			{
+				strSql.Append("Remark='"+SafeText(model.Remark)+"',");
+			}
+			if (model.Nodis != null)
+			{
+				strSql.Append("Nodis="+model.Nodis+",");
+			}
+			if (model.IGuid != null)
+			{
+				strSql.Append("IGuid='"+SafeText(model.IGuid)+"',");
+			}
+			int n = strSql.ToString().LastIndexOf(",");
+			strSql.Remove(n, 1);
+            strSql.Append(" where IGuid='" + SafeText(model.IGuid) + "' ");
+			OleDbHelper.ExecuteSql(strSql.ToString());
+		}
+
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+        public void Delete(string iGuid)
+		{
+			
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("delete from Technic ");
+            strSql.Append(" where IGuid='" + SafeText(iGuid) + "' ");
+			OleDbHelper.ExecuteSql(strSql.ToString());
+		}
+
+		#endregion  BasicMethod
+
+		private static string SafeText(string value)
+		{
+			return value == null ? null : value.Replace("'", "''");
+		}
+	}
+}
