@@ -1050,7 +1050,7 @@ namespace Cyribex.BLL
         public void UpdateStock(List<Business_Product> list, bool IsInStock,ArrayList arr)
         {
             bool sg = false;
-            List<Stock> mxList = new List<Stock>();
+            List<Model.Stock> mxList = new List<Model.Stock>();
 
 
             string localHostName = ConfigHelper.GetConfiguration("LocalHostName");
@@ -1058,13 +1058,13 @@ namespace Cyribex.BLL
             foreach (Business_Product item in list)
             {
                 sg = false;
-                Stock stock = new Stock();
+                Model.Stock stock = new Model.Stock();
                 stock.ProductID = item.ID;
                 stock.ProductName = item.IName;
                 stock.ProductNum = item.INum;
                 stock.SalonName = localHostName;
 
-                foreach (Stock stockItem in mxList)
+                foreach (Model.Stock stockItem in mxList)
                 {
                     if (stock.ProductID == stockItem.ProductID)
                     {
@@ -1079,7 +1079,7 @@ namespace Cyribex.BLL
                 }
             }
 
-            foreach (Stock item in mxList)
+            foreach (Model.Stock item in mxList)
             {
                 if (IsInStock == false)
                 {
@@ -1100,7 +1100,7 @@ namespace Cyribex.BLL
         /// <summary>
         /// 增加一条数据
         /// </summary>        
-        public string Stock_Add(Stock model)
+        public string Stock_Add(Model.Stock model)
         {
             StringBuilder strSql = new StringBuilder();
             StringBuilder strSql1 = new StringBuilder();
@@ -1136,7 +1136,7 @@ namespace Cyribex.BLL
         /// <summary>
         /// 更新一条数据
         /// </summary>
-        public string Stock_Update(Stock model)
+        public string Stock_Update(Model.Stock model)
         {
             StringBuilder strSql = new StringBuilder();
 
