@@ -67,12 +67,12 @@ namespace Cyribex.AccessDAL
 			}
 			if (model.CardGuid != null)
 			{
-				strSql1.Append("CardID,");
+				strSql1.Append("CardGuid,");
 				strSql2.Append("'"+SafeSql(model.CardGuid)+"',");
 			}
 			if (model.TechnicGuid != null)
 			{
-				strSql1.Append("IGuid,");
+				strSql1.Append("TechnicGuid,");
 				strSql2.Append("'"+SafeSql(model.TechnicGuid)+"',");
 			}
 			if (model.TechnicID != null)
@@ -124,11 +124,11 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update Card_Technic set ");
 			if (model.CardGuid != null)
 			{
-				strSql.Append("CardID='"+SafeSql(model.CardGuid)+"',");
+				strSql.Append("CardGuid='"+SafeSql(model.CardGuid)+"',");
 			}
 			if (model.TechnicGuid != null)
 			{
-				strSql.Append("IGuid='"+SafeSql(model.TechnicGuid)+"',");
+				strSql.Append("TechnicGuid='"+SafeSql(model.TechnicGuid)+"',");
 			}
 			if (model.TechnicID != null)
 			{

@@ -232,7 +232,7 @@ namespace Cyribex.BLL
                 {
                     arr.Add(this.Business_Product_Add(item));
                 }
-
+                this.UpdateStock(checkInfo.ProductMx, false, arr);
             }
 
 
@@ -313,6 +313,7 @@ namespace Cyribex.BLL
             arr.Add(this.Business_ChangeCardSN(newCardSN, oldCardSN));
             arr.Add(this.Business_Card_ChangeCardSN(newCardSN, oldCardSN));
             arr.Add(this.Customer_Card_ChangeCardSN(newCardSN, oldCardSN));
+            arr.Add(this.Customer_Card_Technic_ChangeCardSN(newCardSN, oldCardSN));
 
             query.ExecuteTran(arr);
         }

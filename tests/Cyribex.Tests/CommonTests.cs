@@ -37,7 +37,7 @@ namespace Cyribex.Tests
             list.Add(new SqlCondition(SqlCompareOper.LIKE, "Name", "三", "AND"));
             list.Add(new SqlCondition(SqlCompareOper.Between, "BusinessDate", new DateTime[2] { new DateTime(2026, 1, 1), new DateTime(2026, 3, 1) }, "AND"));
             DataView view = new DataView(dt, list.BuildCondition(), "", DataViewRowState.CurrentRows);
-            Assert.Equal(1, view.Count);
+            Assert.Single(view);
         }
 
         [Fact]
