@@ -175,6 +175,7 @@ namespace System.Data.OleDb
         }
 
         public int FieldCount { get { return inner.FieldCount; } }
+        public bool IsClosed { get { return inner.IsClosed; } }
         public bool Read() { return inner.Read(); }
         public string GetName(int i) { return inner.GetName(i); }
         public Type GetFieldType(int i) { return inner.GetFieldType(i) == typeof(long) ? typeof(int) : inner.GetFieldType(i); }

@@ -129,7 +129,7 @@ namespace Cyribex.DBUtility.AccessHelper
         /// </summary>
         public static void ExitBackup()
         {
-            string dbFile = new OleDbConnection(connectionString).DataSource;
+            string dbFile = PubConstant.DataSource;
             string backupDir = Path.Combine(Path.GetDirectoryName(dbFile), "Backup");
             Directory.CreateDirectory(backupDir);
             File.Copy(dbFile, Path.Combine(backupDir, Path.GetFileNameWithoutExtension(dbFile) + DateTime.Now.ToString("yyyyMMdd") + Path.GetExtension(dbFile)), true);

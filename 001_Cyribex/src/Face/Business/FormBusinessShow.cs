@@ -165,7 +165,7 @@ namespace Cyribex.Face.Business
             // time.
             ReportParameter PTime = new ReportParameter("Time", StatusLabelNowTime.Text);
             // This is the user signed in now, not the operator who saved the bill.
-            ReportParameter PUserName = new ReportParameter("UserName", UserManage.CurrentUser.UserName);
+            ReportParameter PUserName = new ReportParameter("UserName", Cyribex.BLL.UserManage.CurrentUser.UserName);
             ReportParameter PCustomerName = new ReportParameter("CustomerName", lblCustomerName.Text);
             ReportParameter PCardSN = new ReportParameter("CardSN", lblCardSN.Text);
             ReportParameter PTotalPoint = new ReportParameter("TotalPoint", lblPoint.Text);

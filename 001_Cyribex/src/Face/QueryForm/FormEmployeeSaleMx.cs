@@ -5,7 +5,6 @@ using Cyribex.ControlLibrary;
 using Cyribex.Face.Report;
 using Cyribex.Common;
 using Cyribex.Face.Business;
-using DBUtility;
 
 namespace Cyribex.Face.QueryForm
 {
