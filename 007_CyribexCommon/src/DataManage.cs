@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using Cyribex.DBUtility;
+using Cyribex.DBUtility.AccessHelper;
 
 namespace Cyribex.Common
 {
@@ -14,7 +14,7 @@ namespace Cyribex.Common
         /// </summary>
         public static void ExitBak()
         {
-            Backup(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Backup"));
+            OleDbHelper.Backup(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Backup"));
         }
 
         /// <summary>
@@ -26,18 +26,11 @@ namespace Cyribex.Common
             {
                 if (drive.DriveType == DriveType.Removable && drive.IsReady)
                 {
-                    Backup(Path.Combine(drive.RootDirectory.FullName, "Backup"));
+                    OleDbHelper.Backup(Path.Combine(drive.RootDirectory.FullName, "Backup"));
                     return true;
                 }
             }
             return false;
-        }
-
-        private static void Backup(string backupDir)
-        {
-            string dbFile = PubConstant.DataSource;
-            Directory.CreateDirectory(backupDir);
-            File.Copy(dbFile, Path.Combine(backupDir, Path.GetFileNameWithoutExtension(dbFile) + DateTime.Now.ToString("yyyyMMdd") + Path.GetExtension(dbFile)), true);
         }
     }
 }

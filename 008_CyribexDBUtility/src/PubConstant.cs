@@ -19,18 +19,12 @@ namespace Cyribex.DBUtility
             get
             {
                 string connectionString = ConfigurationManager.AppSettings["ConnectionString"];
-                int start = connectionString.IndexOf(DataSourceKey, StringComparison.OrdinalIgnoreCase);
-                if (start < 0)
+                int start, end;
+                if (!FindDataSource(connectionString, out start, out end))
                 {
                     return connectionString;
                 }
-                start += DataSourceKey.Length;
-                int end = connectionString.IndexOf(';', start);
-                if (end < 0)
-                {
-                    end = connectionString.Length;
-                }
-                return connectionString.Substring(0, start) + DataSource + connectionString.Substring(end);
+                return connectionString.Substring(0, start) + Resolve(connectionString.Substring(start, end - start)) + connectionString.Substring(end);
             }
         }
 
@@ -42,11 +36,37 @@ namespace Cyribex.DBUtility
             get
             {
                 string connectionString = ConfigurationManager.AppSettings["ConnectionString"];
-                int start = connectionString.IndexOf(DataSourceKey, StringComparison.OrdinalIgnoreCase) + DataSourceKey.Length;
-                int end = connectionString.IndexOf(';', start);
-                string path = (end < 0 ? connectionString.Substring(start) : connectionString.Substring(start, end - start)).Replace('\\', Path.DirectorySeparatorChar);
-                return Path.IsPathRooted(path) ? path : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
+                int start, end;
+                FindDataSource(connectionString, out start, out end);
+                return Resolve(connectionString.Substring(start, end - start));
             }
+        }
+
+        /// <summary>
+        /// 连接字符串中 Data Source 值的起止位置
+        /// </summary>
+        private static bool FindDataSource(string connectionString, out int start, out int end)
+        {
+            start = connectionString.IndexOf(DataSourceKey, StringComparison.OrdinalIgnoreCase);
+            if (start >= 0)
+            {
+                start += DataSourceKey.Length;
+            }
+            end = start < 0 ? -1 : connectionString.IndexOf(';', start);
+            if (end < 0)
+            {
+                end = connectionString.Length;
+            }
+            return start >= 0;
+        }
+
+        /// <summary>
+        /// 相对路径以程序目录为准
+        /// </summary>
+        private static string Resolve(string path)
+        {
+            path = path.Replace('\\', Path.DirectorySeparatorChar);
+            return Path.IsPathRooted(path) ? path : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace System.Data.OleDb
 {
     internal static class JetSql
     {
-        private const string IsoFormat = "yyyy-MM-dd HH:mm:ss";
+        internal const string IsoFormat = "yyyy-MM-dd HH:mm:ss";
         private static bool registered;
 
         internal static SqliteConnection Open(string file)
@@ -232,7 +232,7 @@ namespace System.Data.OleDb
     {
         public override object Invoke(object[] args)
         {
-            return DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            return DateTime.Today.ToString(JetSql.IsoFormat, CultureInfo.InvariantCulture);
         }
     }
 
@@ -241,7 +241,7 @@ namespace System.Data.OleDb
     {
         public override object Invoke(object[] args)
         {
-            return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            return DateTime.Now.ToString(JetSql.IsoFormat, CultureInfo.InvariantCulture);
         }
     }
 
@@ -283,7 +283,7 @@ namespace System.Data.OleDb
                 case "s": date = date.AddSeconds(n); break;
                 default: date = date.AddDays(n); break;
             }
-            return date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            return date.ToString(JetSql.IsoFormat, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Cyribex.Tests
     {
         private static DataRow Row(string table, string where)
         {
-            DataTable dt = new Query().SelectData("*", table, where, "");
+            DataTable dt = TestDatabase.Select(table, where);
             Assert.Equal(1, dt.Rows.Count);
             return dt.Rows[0];
         }

@@ -10,7 +10,7 @@ namespace Cyribex.Tests
     {
         private static DataRow Row(string table, string where)
         {
-            return new Query().SelectData("*", table, where, "").Rows[0];
+            return TestDatabase.Select(table, where).Rows[0];
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using Xunit;
 
@@ -15,6 +16,12 @@ namespace Cyribex.Tests
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Mr_Data.mdb");
             File.Delete(file);
             return file;
+        }
+
+        /// <summary>All columns of the rows that match, read through the BLL's query.</summary>
+        public static DataTable Select(string table, string where)
+        {
+            return new BLL.Query().SelectData("*", table, where, "");
         }
     }
 

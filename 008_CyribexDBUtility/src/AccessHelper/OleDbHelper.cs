@@ -129,8 +129,15 @@ namespace Cyribex.DBUtility.AccessHelper
         /// </summary>
         public static void ExitBackup()
         {
+            Backup(Path.Combine(Path.GetDirectoryName(PubConstant.DataSource), "Backup"));
+        }
+
+        /// <summary>
+        /// 把数据库复制到指定目录，文件名加上当天日期
+        /// </summary>
+        public static void Backup(string backupDir)
+        {
             string dbFile = PubConstant.DataSource;
-            string backupDir = Path.Combine(Path.GetDirectoryName(dbFile), "Backup");
             Directory.CreateDirectory(backupDir);
             File.Copy(dbFile, Path.Combine(backupDir, Path.GetFileNameWithoutExtension(dbFile) + DateTime.Now.ToString("yyyyMMdd") + Path.GetExtension(dbFile)), true);
         }
