@@ -157,3 +157,6 @@ CREATE VIEW CustomerCardList AS
 
 -- The first operator: admin, empty password (the program's hash of ""), a manager with no rights taken away
 INSERT INTO UserManage (UserName, UserPassword, UserRights, UserRemark, Manage) VALUES ('admin', '-1235634588', '', '', True);
+
+-- The promotion scheme that 优惠活动 edits (the program has no add or delete for it): full price, not running
+INSERT INTO Promotion (Name, TechnicAgio, ProductAgio, AutoRun, Member, Remark) VALUES ('优惠活动', 1, 1, False, False, '');

@@ -388,6 +388,12 @@ namespace Cyribex.ControlLibrary
             // Columns is indexed by column Name, but cboField's value is the DataPropertyName, so
             // every column's Name must equal its DataPropertyName or this lookup fails.
             t = this.grdDefault.Columns[this.cboField.ComboBox.SelectedValue.ToString()].ValueType;
+            if (t == null)
+            {
+                // Mono leaves a bound column's ValueType empty, so the type of its field is read
+                // from the bound list.
+                t = bindingSourceDefault.GetItemProperties(null).Find(this.cboField.ComboBox.SelectedValue.ToString(), true).PropertyType;
+            }
             //如果输入框内有内容，把录入的值转换成相应的数据类型
             if (cboValue.Text != "")
             {

@@ -138,7 +138,12 @@ namespace Cyribex.Face.BaseInfo.Employee
                 txtEmployeeID.Text = current["EmployeeID"].ToString();
                 txtEmployeeName.Text = current["EmployeeName"].ToString();
                 cboEmployeeSex.Text = current["EmployeeSex"].ToString();
-                cboEmployeeBirthday.Text = current["EmployeeBirthday"].ToString();
+                // Mono's DateTimePicker.Text reads only its own display format, so the stored date
+                // is set as the Value.
+                if (current["EmployeeBirthday"] != DBNull.Value)
+                {
+                    cboEmployeeBirthday.Value = (DateTime)current["EmployeeBirthday"];
+                }
                 cboEmployeeType.CboCustom.Text = current["EmployeeType"].ToString();
                 txtEmployeeMobilePhone.Text = current["EmployeeMobilePhone"].ToString();
                 txtEmployeePhone.Text = current["EmployeePhone"].ToString();
