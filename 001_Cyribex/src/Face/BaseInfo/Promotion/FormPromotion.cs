@@ -208,6 +208,7 @@ namespace Cyribex.Face.BaseInfo.Promotion
             // 
             // dtpStartDate
             // 
+            this.dtpStartDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtpStartDate.Location = new System.Drawing.Point(96, 111);
             this.dtpStartDate.Name = "dtpStartDate";
             this.dtpStartDate.Size = new System.Drawing.Size(133, 21);
@@ -215,6 +216,7 @@ namespace Cyribex.Face.BaseInfo.Promotion
             // 
             // dtpEndDate
             // 
+            this.dtpEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtpEndDate.Location = new System.Drawing.Point(96, 138);
             this.dtpEndDate.Name = "dtpEndDate";
             this.dtpEndDate.Size = new System.Drawing.Size(133, 21);
