@@ -1,11 +1,7 @@
 using System;
-using System.ComponentModel;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 using Cyribex.Common;
-using Cyribex.ComponentLibrary;
-using Cyribex.ControlLibrary;
 using Cyribex.FormLibrary;
 
 namespace Cyribex.Face.BaseInfo.Technic
