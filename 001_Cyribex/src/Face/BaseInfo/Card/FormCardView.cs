@@ -405,9 +405,10 @@ namespace Cyribex.Face.BaseInfo.Card
         private void btnAdd_Click(object sender, EventArgs e)
         {
             FormCard formCard = new FormCard(true, treeQueryControl1.BindingSourceDefault);
-            // AddNew makes the new row current on the shared binding source before the dialog
-            // opens on that source.
-            treeQueryControl1.BindingSourceDefault.AddNew();
+            // The new row is made current on the shared binding source before the dialog opens on
+            // that source; Mono's AddNew stays on the row that was current.
+            object row = treeQueryControl1.BindingSourceDefault.AddNew();
+            treeQueryControl1.BindingSourceDefault.Position = treeQueryControl1.BindingSourceDefault.IndexOf(row);
             formCard.ShowDialog();
         }
 
