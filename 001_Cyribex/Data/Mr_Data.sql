@@ -155,6 +155,11 @@ CREATE VIEW CustomerCardList AS
     Customer_Card.BuyCardDate, Customer_Card.CustomerID
   FROM Customer_Card INNER JOIN Customer ON Customer_Card.CustomerID = Customer.CustomerID;
 
+-- 顾客管理's list: a customer once per card (once if it has none), so a customer is found by card number too
+CREATE VIEW CustomerList AS
+  SELECT Customer.*, Customer_Card.CardSN
+  FROM Customer LEFT JOIN Customer_Card ON Customer.CustomerID = Customer_Card.CustomerID;
+
 -- The first operator: admin, empty password (the program's hash of ""), a manager with no rights taken away
 INSERT INTO UserManage (UserName, UserPassword, UserRights, UserRemark, Manage) VALUES ('admin', '-1235634588', '', '', True);
 

@@ -465,6 +465,20 @@ namespace Cyribex.Face.Business
                 return;
             }
 
+            // The top panel is opened only here, so a card with no treatments keeps it
+            // collapsed.
+            if (CardTechnicShow(dgvCard_Technic, CardSN))
+            {
+                splitContainer1.Panel1Collapsed = false;
+            }
+        }
+
+        /// <summary>
+        /// 卡片内包含项目列入表格（单据查看、顾客管理、顾客资料共用）
+        /// </summary>
+        /// <returns>卡片是否包含项目</returns>
+        public static bool CardTechnicShow(DataGridView dgvCard_Technic, string CardSN)
+        {
             Cyribex.BLL.Query bll = new Cyribex.BLL.Query();
 
             // The card number is quoted into the condition text, so it goes through SqlText first.
@@ -473,10 +487,6 @@ namespace Cyribex.Face.Business
             // With no rows the grid stays unbound and keeps its designer state.
             if (dt.Rows.Count > 0)
             {
-                // The top panel is opened only here, so a card with no treatments keeps it
-                // collapsed.
-                splitContainer1.Panel1Collapsed = false;
-
                 // This is added after the query returns, so the result must carry TechnicSpareNum
                 // and AveragePrice. Example: 3 left × 120.00 = 360.00.
                 dt.Columns.Add("SpareTotal", typeof(decimal), "TechnicSpareNum * AveragePrice");
@@ -508,6 +518,7 @@ namespace Cyribex.Face.Business
                 dgvCard_Technic.CurrentCell = dgvCard_Technic.Rows[0].Cells[4];
             }
 
+            return dt.Rows.Count > 0;
         }
         #endregion
 

@@ -61,7 +61,11 @@ namespace Cyribex.Face.BaseInfo.Customer
 
         private void FormCustomer_Load(object sender, EventArgs e)
         {
-            this.cboCustomerSex.SelectedIndex = 0;
+            // Load runs after Loading, so only a customer with no sex stored gets the first item.
+            if (this.cboCustomerSex.SelectedIndex < 0)
+            {
+                this.cboCustomerSex.SelectedIndex = 0;
+            }
         }
 
         /// <summary>
@@ -336,8 +340,12 @@ namespace Cyribex.Face.BaseInfo.Customer
             this.txtCustomerName.Text = currentRow.Cells["CustomerName"].Value.ToString();
             this.txtCustomerJm.Text = currentRow.Cells["CustomerJm"].Value.ToString();
             this.cboCustomerSex.Text = currentRow.Cells["CustomerSex"].Value.ToString();
-            // The birthday goes in as text, so the picker parses the cell's string form.
-            this.cboCustomerBirthday.Text = currentRow.Cells["CustomerBirthday"].Value.ToString();
+            // Mono's DateTimePicker.Text reads only its own display format, so the stored date is
+            // set as the Value.
+            if (currentRow.Cells["CustomerBirthday"].Value != DBNull.Value)
+            {
+                this.cboCustomerBirthday.Value = (DateTime) currentRow.Cells["CustomerBirthday"].Value;
+            }
             this.cboCustomerWork.CboCustom.Text = currentRow.Cells["CustomerWork"].Value.ToString();
             this.txtCustomerMobilePhone.Text = currentRow.Cells["CustomerMobilePhone"].Value.ToString();
             this.txtCustomerPhone.Text = currentRow.Cells["CustomerPhone"].Value.ToString();
