@@ -105,6 +105,12 @@ CREATE VIEW SalesMx AS
   UNION ALL SELECT BusinessGuid, Business_ListGuid, ID, IName, INum, IPrice, IAgio, ITotal, IType, IRemark FROM Business_Technic
   UNION ALL SELECT BusinessGuid, Business_ListGuid, ID, IName, INum, IPrice, IAgio, ITotal, IType, IRemark FROM Business_Product;
 
+-- The sold lines with their bill's number, date and salon (报表中心's 销售明细)
+CREATE VIEW BusinessSalesMx AS
+  SELECT Business.BusinessID, Business.HandNum, Business.BusinessDate, Business.SalonName,
+    SalesMx.ID, SalesMx.IName, SalesMx.INum, SalesMx.IPrice, SalesMx.IAgio, SalesMx.ITotal, SalesMx.IType
+  FROM Business INNER JOIN SalesMx ON Business.BusinessGuid = SalesMx.BusinessGuid;
+
 CREATE VIEW DeductMx AS
   SELECT Business.BusinessID, Business.BusinessGuid AS [Business.BusinessGuid], Business.BusinessDate, Business.BusinessTime,
     Business.SalonName, Business.HandNum, Business.CustomerID, Business.CardSN, Business.UserName,

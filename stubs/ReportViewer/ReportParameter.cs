@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Reporting.WinForms (the report viewer and its local reports), which is
-// Windows only. Only what the program's code names so far: a named report parameter.
+// Windows only: a named report parameter.
 using System;
 using System.Collections.Specialized;
 

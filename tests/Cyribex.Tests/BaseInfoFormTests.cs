@@ -26,12 +26,7 @@ namespace Cyribex.Tests
         /// </summary>
         public BaseInfoFormTests()
         {
-            string target = Path.Combine(Application.StartupPath, "Config", "DataGridViewStyle");
-            Directory.CreateDirectory(target);
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "DataGridViewStyle")))
-            {
-                File.Copy(file, Path.Combine(target, Path.GetFileName(file)), true);
-            }
+            TestDatabase.CopyBesideProgram(Path.Combine("Config", "DataGridViewStyle"));
         }
 
         private static TreeQueryControl List(BaseViewForm view, List<string> refreshed)

@@ -19,9 +19,7 @@ namespace Cyribex.Tests
     {
         public CustomerFormTests()
         {
-            string target = Path.Combine(Application.StartupPath, "Config", "DataGridViewStyle");
-            Directory.CreateDirectory(target);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "DataGridViewStyle", "CustomerList.xml"), Path.Combine(target, "CustomerList.xml"), true);
+            TestDatabase.CopyBesideProgram(Path.Combine("Config", "DataGridViewStyle"));
             TestDatabase.Fresh();
             new BLL.Card().Add(new Model.Card { IGuid = "g1", ID = "K01", Name = "金卡", Price = 500m, TechnicAgio = 0.8m, ProductAgio = 0.9m, Fund = 500m });
             new BLL.Card().Add(new Model.Card { IGuid = "g2", ID = "K02", Name = "银卡", Price = 300m, TechnicAgio = 0.9m, ProductAgio = 1m, Fund = 300m });

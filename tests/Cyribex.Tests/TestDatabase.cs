@@ -18,6 +18,20 @@ namespace Cyribex.Tests
             return file;
         }
 
+        /// <summary>
+        /// Copies a folder the program reads beside itself (grid layouts, reports) to
+        /// Application.StartupPath, which under the test runner is the test host's folder.
+        /// </summary>
+        public static void CopyBesideProgram(string folder)
+        {
+            string target = Path.Combine(System.Windows.Forms.Application.StartupPath, folder);
+            Directory.CreateDirectory(target);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder)))
+            {
+                File.Copy(file, Path.Combine(target, Path.GetFileName(file)), true);
+            }
+        }
+
         /// <summary>All columns of the rows that match, read through the BLL's query.</summary>
         public static DataTable Select(string table, string where)
         {

@@ -392,7 +392,9 @@ namespace Cyribex.ComponentLibrary
                                     // Decimal columns add up as decimal. Every other type is
                                     // converted to Int64, so fractional values are rounded and
                                     // non-numeric text throws.
-                                    if (cell.OwningColumn.ValueType == typeof(decimal))
+                                    // Mono leaves a bound column's ValueType empty, so the
+                                    // value itself is looked at as well.
+                                    if (cell.OwningColumn.ValueType == typeof(decimal) || cell.Value is decimal)
                                     {
                                         sumLabel.Tag = Convert.ToDecimal(sumLabel.Tag) + Convert.ToDecimal(cell.Value);
                                     }

@@ -239,6 +239,8 @@ namespace Cyribex.ControlLibrary
                 // expression, so a'b becomes 'a''b'.
                 bindingSourceDefault.Filter = GroupName + " ='" + e.Node.Text.Replace("'", "''") + "'";
             }
+            // Mono raises no RowsAdded for rows a rebinding brings, so the totals are counted here.
+            grdDefault.CalcSum();
         }
 
         private void cboValue_KeyPress(object sender, KeyPressEventArgs e)
@@ -345,6 +347,8 @@ namespace Cyribex.ControlLibrary
             // fields are fetched. OrderName sets the sort.
             bindingSourceDefault.DataSource = Mir.SelectData(SelectDataPropertyName(), selectDataName, where, OrderName);
             grdDefault.DataSource = bindingSourceDefault;
+            // Mono raises no RowsAdded for rows a rebinding brings, so the totals are counted here.
+            grdDefault.CalcSum();
             
         }
         /// <summary>
