@@ -12,19 +12,26 @@ namespace Cyribex.Tests
     public static class Modal
     {
         /// <summary>
-        /// Runs open, which shows a modal window, and answers that window; a failure in the answer
-        /// closes the window and is thrown here.
+        /// Runs open, which shows modal windows one after another, and answers each in turn; a
+        /// failure in an answer closes its window and is thrown here.
         /// </summary>
-        public static void Answer(Action open, Action<Form> answer)
+        public static void Answer(Action open, params Action<Form>[] answers)
         {
             Exception failure = null;
+            Form answered = null;
+            int next = 0;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (top != null)
+                if (top != null && top != answered)
                 {
-                    timer.Dispose();
+                    answered = top;
+                    Action<Form> answer = answers[next++];
+                    if (next == answers.Length)
+                    {
+                        timer.Dispose();
+                    }
                     try
                     {
                         answer(top);

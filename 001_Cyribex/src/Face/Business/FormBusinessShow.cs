@@ -19,14 +19,14 @@ namespace Cyribex.Face.Business
     /// This read-only view of one saved bill holds its list lines and their staff in two related
     /// tables. The bill header, customer, card and remaining treatments go into labels and a grid.
     /// </summary>
-    public class FormBusinessShow : Form
+    public class FormBusinessShow : Cyribex.MdiFormLibrary.BaseForm
     {
         #region 字段
         /// <summary>
         /// This holds Business_List and Business_List_Deduct, joined by the Business_Deduct
         /// relation. The same set is handed to the receipt printer.
         /// </summary>
-        private DataSet ds = new DataSet();
+        protected DataSet ds = new DataSet();
 
         private int businessID;
 
@@ -290,16 +290,23 @@ namespace Cyribex.Face.Business
 
             bindingSourceSale.DataSource = ds;
             bindingSourceSale.DataMember = "Business_List";
-            // Chaining the work source to the sale source through the relation name makes dgvWork
-            // show only the staff rows of the list line selected in dgvSale.
-            bindingSourceWork.DataSource = bindingSourceSale;
-            bindingSourceWork.DataMember = "Business_Deduct";
+            // dgvWork shows only the staff rows of the list line selected in dgvSale. Mono's grid
+            // shows a relation's child list blank, so the staff table is filtered on the line instead.
+            bindingSourceWork.DataSource = ds;
+            bindingSourceWork.DataMember = "Business_List_Deduct";
+            bindingSourceSale.CurrentChanged += new EventHandler(bindingSourceSale_CurrentChanged);
+        }
+
+        private void bindingSourceSale_CurrentChanged(object sender, EventArgs e)
+        {
+            DataRowView line = (DataRowView)bindingSourceSale.Current;
+            bindingSourceWork.Filter = new SqlCondList { new SqlCondition(SqlCompareOper.Equal, "Business_ListGuid", line == null ? "" : line["Business_ListGuid"].ToString(), "AND") }.BuildCondition();
         }
         #endregion
 
 
         #region 单据显示
-        private void NoteShow()
+        protected virtual void NoteShow()
         {
             // Collapse first. CustomerCardTechnicShow reopens the panel only when the card still
             // has treatments.
@@ -367,7 +374,7 @@ namespace Cyribex.Face.Business
 
 
         #region 顾客基本资料
-        private void CustomerShow(string CustomerID)
+        protected void CustomerShow(string CustomerID)
         {
             // Only an empty string skips the lookup. In that case the customer panel stays hidden
             // and the detail button stays disabled.
@@ -381,9 +388,8 @@ namespace Cyribex.Face.Business
                 lblCustomerSex.Text = model.CustomerSex;
                 lblCustomerBirthday.Text = string.Format("{0:d}", model.CustomerBirthday);
                 lblPoint.Text = model.TotalPoint.ToString();
-                // LastComeTime must have a value here, because .Value throws
-                // InvalidOperationException when it is null.
-                lblLastComeTime.Text = model.LastComeTime.Value.ToShortDateString();
+                // A customer who has not come yet has no LastComeTime and shows it blank.
+                lblLastComeTime.Text = string.Format("{0:d}", model.LastComeTime);
                 lblComeToShopNum.Text = model.ComeToShopNum.ToString();
                 lblKeepAccountsSum.Text = string.Format("{0:F}", model.KeepAccountsSum);
                 lblConsumeTotal.Text = string.Format("{0:F}", model.ConsumeTotal);
@@ -2207,38 +2213,38 @@ namespace Cyribex.Face.Business
         protected System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel2;
         protected System.Windows.Forms.ToolStripStatusLabel StatusLabelNowTime;
         protected System.Windows.Forms.ToolStrip toolStripCustomer;
-        private System.Windows.Forms.ToolStripButton btnCustomerInfoView;
-        private System.Windows.Forms.Label lblPoint;
-        private System.Windows.Forms.Label lblConsumeTotal;
-        private System.Windows.Forms.Label lblKeepAccountsSum;
-        private System.Windows.Forms.Label lblLastComeTime;
+        protected System.Windows.Forms.ToolStripButton btnCustomerInfoView;
+        protected System.Windows.Forms.Label lblPoint;
+        protected System.Windows.Forms.Label lblConsumeTotal;
+        protected System.Windows.Forms.Label lblKeepAccountsSum;
+        protected System.Windows.Forms.Label lblLastComeTime;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label9;
-        private System.Windows.Forms.Label lblComeToShopNum;
-        private System.Windows.Forms.Label lblCustomerSex;
-        private System.Windows.Forms.Label lblCustomerBirthday;
+        protected System.Windows.Forms.Label lblComeToShopNum;
+        protected System.Windows.Forms.Label lblCustomerSex;
+        protected System.Windows.Forms.Label lblCustomerBirthday;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label lblCardBalance;
+        protected System.Windows.Forms.Label lblCardBalance;
         private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.Label lblCardPrice;
+        protected System.Windows.Forms.Label lblCardPrice;
         private System.Windows.Forms.Label label14;
-        private System.Windows.Forms.Label lblCardGuid;
+        protected System.Windows.Forms.Label lblCardGuid;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.Label lblCardID;
-        private System.Windows.Forms.Label lblFund;
-        private System.Windows.Forms.Label lblCustomerName;
-        private System.Windows.Forms.Label lblCardTechnicAutoID;
-        private System.Windows.Forms.Label lblPayPwd;
-        private System.Windows.Forms.Label lblProductAgio;
+        protected System.Windows.Forms.Label lblFund;
+        protected System.Windows.Forms.Label lblCustomerName;
+        protected System.Windows.Forms.Label lblCardTechnicAutoID;
+        protected System.Windows.Forms.Label lblPayPwd;
+        protected System.Windows.Forms.Label lblProductAgio;
         private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.Label lblCustomerID;
-        private System.Windows.Forms.Label lblTechnicAgio;
-        private System.Windows.Forms.Label lblCardName;
+        protected System.Windows.Forms.Label lblCustomerID;
+        protected System.Windows.Forms.Label lblTechnicAgio;
+        protected System.Windows.Forms.Label lblCardName;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn5;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn6;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
+        protected System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
         protected System.Windows.Forms.ToolStrip toolStrip4;
         protected System.Windows.Forms.ToolStripButton btnPayCash;
         protected System.Windows.Forms.ToolStripTextBox txtPayCash;
@@ -2270,7 +2276,7 @@ namespace Cyribex.Face.Business
         private System.Windows.Forms.ToolStripLabel toolStripLabel2;
         protected System.Windows.Forms.ToolStripTextBox txtHandNum;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private System.Windows.Forms.ToolStripTextBox txtCustomerType;
+        protected System.Windows.Forms.ToolStripTextBox txtCustomerType;
         protected System.Windows.Forms.DataGridView dgvSale;
         protected System.Windows.Forms.BindingSource bindingSourceSale;
         private System.Windows.Forms.GroupBox groupBox1;
@@ -2279,7 +2285,7 @@ namespace Cyribex.Face.Business
         private System.Windows.Forms.Label label16;
         private System.Windows.Forms.Label label15;
         protected System.Windows.Forms.Panel panelCard;
-        private System.Windows.Forms.Label lblCardSN;
+        protected System.Windows.Forms.Label lblCardSN;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label5;

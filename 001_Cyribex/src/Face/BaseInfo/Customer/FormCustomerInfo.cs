@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using Cyribex.Common;
 using Cyribex.Face.Business;
 
 namespace Cyribex.Face.BaseInfo.Customer
@@ -49,13 +50,18 @@ namespace Cyribex.Face.BaseInfo.Customer
         #endregion
 
         #region 顾客卡片
+        private static string CustomerCondition(string customerID)
+        {
+            return new SqlCondList { new SqlCondition(SqlCompareOper.Equal, "CustomerID", customerID, "AND") }.BuildCondition();
+        }
+
         /// <summary>
         /// 顾客的卡片列入表格（顾客资料、顾客管理共用）
         /// </summary>
         public static void CardListShow(DataGridView dgvCard, string customerID)
         {
             Cyribex.BLL.Query bll = new Cyribex.BLL.Query();
-            dgvCard.DataSource = bll.GetList("CustomerID = '" + customerID.Replace("'", "''") + "'", "顾客卡片列表");
+            dgvCard.DataSource = bll.GetList(CustomerCondition(customerID), "顾客卡片列表");
             foreach (string name in new string[] { "CustomerName", "CustomerJm", "CustomerSex", "CustomerMobilePhone", "CustomerBirthday", "CardGuid", "CustomerID" })
             {
                 dgvCard.Columns[name].Visible = false;
@@ -91,7 +97,7 @@ namespace Cyribex.Face.BaseInfo.Customer
         private void BusinessListShow()
         {
             Cyribex.BLL.Query bll = new Cyribex.BLL.Query();
-            dgvBusiness.DataSource = bll.SelectData("BusinessID,HandNum,BusinessDate,BusinessTime,CardSN,Totals,PayCash,PayCard,KeepAccounts,UserName", "Business", "CustomerID = '" + customerID.Replace("'", "''") + "'", "BusinessID DESC");
+            dgvBusiness.DataSource = bll.SelectData("BusinessID,HandNum,BusinessDate,BusinessTime,CardSN,Totals,PayCash,PayCard,KeepAccounts,UserName", "Business", CustomerCondition(customerID), "BusinessID DESC");
             dgvBusiness.Columns["BusinessID"].HeaderText = "流水号";
             dgvBusiness.Columns["HandNum"].HeaderText = "单号";
             dgvBusiness.Columns["BusinessDate"].HeaderText = "日期";
