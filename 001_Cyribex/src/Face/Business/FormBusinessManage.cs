@@ -863,7 +863,6 @@ namespace Cyribex.Face.Business
             // txtFind
             // 
             this.txtFind.Name = "txtFind";
-            this.txtFind.AutoSize = false;
             this.txtFind.Size = new System.Drawing.Size(100, 25);
             // 
             // btnFindCustomer
@@ -940,7 +939,6 @@ namespace Cyribex.Face.Business
             // txtNewCardSN
             // 
             this.txtNewCardSN.Name = "txtNewCardSN";
-            this.txtNewCardSN.AutoSize = false;
             this.txtNewCardSN.Size = new System.Drawing.Size(70, 25);
             // 
             // toolStripLabelPassword
@@ -951,7 +949,6 @@ namespace Cyribex.Face.Business
             // txtNewCardPassword
             // 
             this.txtNewCardPassword.Name = "txtNewCardPassword";
-            this.txtNewCardPassword.AutoSize = false;
             this.txtNewCardPassword.Size = new System.Drawing.Size(70, 25);
             this.txtNewCardPassword.TextBox.PasswordChar = '*';
             // 
@@ -1039,6 +1036,12 @@ namespace Cyribex.Face.Business
             // 
             // dgvSale
             // 
+            this.txtHandNum.ReadOnly = false;
+            // Mono lays a tool strip's text box out at its text's width, so each keeps a minimum width.
+            foreach (System.Windows.Forms.ToolStripTextBox box in new System.Windows.Forms.ToolStripTextBox[] { this.txtHandNum, this.txtFind, this.txtNewCardSN, this.txtNewCardPassword })
+            {
+                box.TextBox.MinimumSize = new System.Drawing.Size(80, 0);
+            }
             this.dgvSale.ReadOnly = false;
             this.dgvSale.Columns["INum"].ReadOnly = false;
             this.dgvSale.Columns["IPrice"].ReadOnly = false;

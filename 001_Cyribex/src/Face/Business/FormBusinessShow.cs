@@ -471,11 +471,12 @@ namespace Cyribex.Face.Business
                 return;
             }
 
-            // The top panel is opened only here, so a card with no treatments keeps it
-            // collapsed.
-            if (CardTechnicShow(dgvCard_Technic, CardSN))
+            // The top panel is opened before the grid is filled (Mono remakes the columns of a grid
+            // that becomes visible later), and a card with no treatments collapses it again.
+            splitContainer1.Panel1Collapsed = false;
+            if (!CardTechnicShow(dgvCard_Technic, CardSN))
             {
-                splitContainer1.Panel1Collapsed = false;
+                splitContainer1.Panel1Collapsed = true;
             }
         }
 
