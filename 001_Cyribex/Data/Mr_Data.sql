@@ -111,6 +111,12 @@ CREATE VIEW BusinessSalesMx AS
     SalesMx.ID, SalesMx.IName, SalesMx.INum, SalesMx.IPrice, SalesMx.IAgio, SalesMx.ITotal, SalesMx.IType
   FROM Business INNER JOIN SalesMx ON Business.BusinessGuid = SalesMx.BusinessGuid;
 
+-- The service lines with their bill's card, number and date (a card's 续加次数 and 扣减次数 records)
+CREATE VIEW CardTechnicMx AS
+  SELECT Business.BusinessID, Business.HandNum, Business.BusinessDate, Business.CardSN,
+    Business_Technic.ID, Business_Technic.IName, Business_Technic.INum, Business_Technic.IPrice, Business_Technic.ITotal, Business_Technic.IType
+  FROM Business INNER JOIN Business_Technic ON Business.BusinessGuid = Business_Technic.BusinessGuid;
+
 CREATE VIEW DeductMx AS
   SELECT Business.BusinessID, Business.BusinessGuid AS [Business.BusinessGuid], Business.BusinessDate, Business.BusinessTime,
     Business.SalonName, Business.HandNum, Business.CustomerID, Business.CardSN, Business.UserName,

@@ -45,6 +45,7 @@ namespace Cyribex.Tests
             };
             timer.Start();
             open();
+            timer.Dispose();
             if (failure != null)
             {
                 throw new InvalidOperationException("answering " + failure.Message, failure);

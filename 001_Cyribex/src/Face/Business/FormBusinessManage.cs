@@ -1022,12 +1022,14 @@ namespace Cyribex.Face.Business
             this.btnOpenCashbox.Text = " 打开钱箱(F6) ";
             this.btnOpenCashbox.Click += new System.EventHandler(this.btnOpenCashbox_Click);
             // 
-            // 付款在结帐窗口中输入，付款栏只保留结帐按钮
+            // 付款栏的各付款按钮都打开结帐窗口，金额框显示上一单的付款
             // 
-            foreach (System.Windows.Forms.ToolStripItem item in new System.Windows.Forms.ToolStripItem[] { this.btnPayCash, this.txtPayCash, this.btnPayVisa, this.txtPayVisa, this.btnPayGift, this.txtPayGift, this.btnKeepAccounts, this.txtKeepAccounts, this.btnPayCard, this.txtPayCard, this.btnPrint, this.txtCustomerType })
+            foreach (System.Windows.Forms.ToolStripButton button in new System.Windows.Forms.ToolStripButton[] { this.btnPayCash, this.btnPayVisa, this.btnPayGift, this.btnKeepAccounts, this.btnPayCard })
             {
-                item.Visible = false;
+                button.Click += new System.EventHandler(this.btnSaveBusiness_Click);
             }
+            this.btnPrint.Visible = false;
+            this.txtCustomerType.Visible = false;
             // 
             // tableLayoutPanel2
             // 

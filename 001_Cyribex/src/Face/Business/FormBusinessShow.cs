@@ -151,13 +151,8 @@ namespace Cyribex.Face.Business
         /// </summary>
         private ReportParameter[] SetReportParameter(TicketPrint ticketPrint)
         {
-            Cyribex.BLL.Query bll = new Cyribex.BLL.Query();
-
-            // The empty condition gives the largest BusinessID in the whole Business table. It
-            // does not depend on this form's businessID.
-            int IDmax = bll.Max("Business", "BusinessID", "");
-
-            ReportParameter PID = new ReportParameter("ID", IDmax.ToString());
+            // The bill's own number, as shown (the cashier shows the number of the bill it saved).
+            ReportParameter PID = new ReportParameter("ID", lblBusinessID.Text);
             ReportParameter PHeader = new ReportParameter("Header", ticketPrint.printSet.Header);
             // The report's BusinessID parameter carries the hand number, not the numeric ID.
             ReportParameter PBusinessID = new ReportParameter("BusinessID", txtHandNum.Text);
@@ -295,6 +290,7 @@ namespace Cyribex.Face.Business
             bindingSourceWork.DataSource = ds;
             bindingSourceWork.DataMember = "Business_List_Deduct";
             bindingSourceSale.CurrentChanged += new EventHandler(bindingSourceSale_CurrentChanged);
+            bindingSourceSale.ListChanged += new System.ComponentModel.ListChangedEventHandler(bindingSourceSale_CurrentChanged);
         }
 
         private void bindingSourceSale_CurrentChanged(object sender, EventArgs e)
