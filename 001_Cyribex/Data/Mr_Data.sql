@@ -117,6 +117,12 @@ CREATE VIEW CardTechnicMx AS
     Business_Technic.ID, Business_Technic.IName, Business_Technic.INum, Business_Technic.IPrice, Business_Technic.ITotal, Business_Technic.IType
   FROM Business INNER JOIN Business_Technic ON Business.BusinessGuid = Business_Technic.BusinessGuid;
 
+-- Each stock voucher with its product lines (产品出入库明细)
+CREATE VIEW StockMx AS
+  SELECT Stock_List.BusinessDate, Stock_List.Type, Stock_List.SalonName, Stock_List.InOrTo, Stock_List.UserName, Stock_List.Summary,
+    Stock_List_Mx.ProductID, Stock_List_Mx.ProductName, Stock_List_Mx.INum, Stock_List_Mx.IPrice, Stock_List_Mx.ITotal, Stock_List.BusinessGuid
+  FROM Stock_List INNER JOIN Stock_List_Mx ON Stock_List.BusinessGuid = Stock_List_Mx.BusinessGuid;
+
 CREATE VIEW DeductMx AS
   SELECT Business.BusinessID, Business.BusinessGuid AS [Business.BusinessGuid], Business.BusinessDate, Business.BusinessTime,
     Business.SalonName, Business.HandNum, Business.CustomerID, Business.CardSN, Business.UserName,

@@ -56,31 +56,11 @@ namespace Cyribex.Tests
             Modal.Field<ToolStripButton>(form, button).PerformClick();
         }
 
-        /// <summary>Presses a cashier button and picks the row with this ID from the list it shows.</summary>
-        private static void Pick(Form cashier, string button, string id)
-        {
-            Modal.Answer(() => Press(cashier, button), f =>
-            {
-                DataGridView grid = Modal.Get<DataGridView>(f, "grdTechnic");
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ID"].Value.ToString() == id).Cells["ID"];
-                f.GetType().GetMethod("SelectTechnic", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
-            });
-        }
-
         /// <summary>Makes a line of the bill current and puts an employee on it.</summary>
         private static void Staff(FormBusinessManage cashier, int line, string employeeID)
         {
             Modal.Field<BindingSource>(cashier, "bindingSourceSale").Position = line;
-            Pick(cashier, "btnAddWork", employeeID);
-        }
-
-        /// <summary>Types into a cell of the bill as the operator does.</summary>
-        private static void Edit(DataGridView grid, int row, string column, string text)
-        {
-            grid.CurrentCell = grid.Rows[row].Cells[column];
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = text;
-            grid.EndEdit();
+            Modal.Pick(cashier, "btnAddWork", employeeID);
         }
 
         /// <summary>Checks out, answering the payment dialog.</summary>
@@ -99,9 +79,9 @@ namespace Cyribex.Tests
         {
             using (FormBusinessManage cashier = Cashier())
             {
-                Pick(cashier, "btnAddTechnic", "T1");
-                Pick(cashier, "btnAddTechnic", "T2");
-                Pick(cashier, "btnAddProduct", "P1");
+                Modal.Pick(cashier, "btnAddTechnic", "T1");
+                Modal.Pick(cashier, "btnAddTechnic", "T2");
+                Modal.Pick(cashier, "btnAddProduct", "P1");
                 Staff(cashier, 0, "E1");
                 Staff(cashier, 1, "E1");
                 Staff(cashier, 2, "E2");
@@ -139,10 +119,10 @@ namespace Cyribex.Tests
                 Modal.Field<ToolStripTextBox>(cashier, "txtFind").Text = "王芳";
                 Modal.Field<ToolStripTextBox>(cashier, "txtNewCardSN").Text = "V001";
                 Modal.Field<ToolStripTextBox>(cashier, "txtNewCardPassword").Text = "1234";
-                Pick(cashier, "btnAddCard", "K1");
+                Modal.Pick(cashier, "btnAddCard", "K1");
                 Press(cashier, "btnFillCard");
-                Edit(Modal.Field<DataGridView>(cashier, "dgvSale"), 1, "IPrice", "100");
-                Pick(cashier, "btnAddTechnic", "T1");
+                Modal.Edit(Modal.Field<DataGridView>(cashier, "dgvSale"), 1, "IPrice", "100");
+                Modal.Pick(cashier, "btnAddTechnic", "T1");
                 Staff(cashier, 2, "E1");
                 Pay(cashier, f =>
                 {
@@ -190,7 +170,7 @@ namespace Cyribex.Tests
             {
                 Assert.Equal("王芳", Modal.Field<Label>(cashier, "lblCustomerName").Text);
                 Press(cashier, "btnCutNum");
-                Pick(cashier, "btnAddProduct", "P1");
+                Modal.Pick(cashier, "btnAddProduct", "P1");
                 Assert.Equal("45.00", Modal.Field<Label>(cashier, "lblSum").Text);
                 Pay(cashier, f =>
                 {
@@ -216,8 +196,8 @@ namespace Cyribex.Tests
                 Modal.Answer(() => Press(cashier, "btnSaveBusiness"), box => { empty = Modal.Text(box); Modal.Click(box, "OK"); });
                 Assert.Contains("消费项目", empty);
                 // Five perms at the card's 80 % come to 800, more than the 676 on the card.
-                Pick(cashier, "btnAddTechnic", "T2");
-                Edit(Modal.Field<DataGridView>(cashier, "dgvSale"), 0, "INum", "5");
+                Modal.Pick(cashier, "btnAddTechnic", "T2");
+                Modal.Edit(Modal.Field<DataGridView>(cashier, "dgvSale"), 0, "INum", "5");
                 string shortBalance = null;
                 string refused = null;
                 Modal.Answer(() => Press(cashier, "btnSaveBusiness"),
@@ -241,13 +221,13 @@ namespace Cyribex.Tests
         {
             using (FormBusinessManage cashier = Cashier())
             {
-                Pick(cashier, "btnAddProduct", "P1");
+                Modal.Pick(cashier, "btnAddProduct", "P1");
                 Pay(cashier, f => Modal.Get<Button>(f, "btnOK").PerformClick());
             }
             using (FormBusinessRevise revise = new FormBusinessRevise(1))
             {
                 revise.Show();
-                Edit(Modal.Field<DataGridView>(revise, "dgvSale"), 0, "INum", "3");
+                Modal.Edit(Modal.Field<DataGridView>(revise, "dgvSale"), 0, "INum", "3");
                 Modal.Answer(() => revise.GetType().GetMethod("Revise", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(revise, null),
                     box => Modal.Click(box, "Yes"),
                     f => Modal.Get<Button>(f, "btnOK").PerformClick());

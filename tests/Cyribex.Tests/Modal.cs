@@ -92,5 +92,24 @@ namespace Cyribex.Tests
             }
             throw new MissingFieldException(name);
         }
+        /// <summary>Presses a tool strip button of a form and picks the row with this ID from the list it shows.</summary>
+        public static void Pick(Form form, string button, string id)
+        {
+            Answer(() => Field<ToolStripButton>(form, button).PerformClick(), f =>
+            {
+                DataGridView grid = Get<DataGridView>(f, "grdTechnic");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ID"].Value.ToString() == id).Cells["ID"];
+                f.GetType().GetMethod("SelectTechnic", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+            });
+        }
+
+        /// <summary>Types into a cell of a grid as the operator does.</summary>
+        public static void Edit(DataGridView grid, int row, string column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
     }
 }

@@ -1,17 +1,16 @@
 using System;
-using System.Windows.Forms;
 
 namespace Cyribex.Face.Stock
 {
     /// <summary>
-    /// 产品领用（占位窗体，待实现）
+    /// 产品领用：出库
     /// </summary>
-    public class FormProductDraw : Form
+    public class FormProductDraw : FormStockBill
     {
         public FormProductDraw()
+            : base("产品领用", false, null)
         {
             this.Name = "FormProductDraw";
-            this.Text = "产品领用";
         }
     }
 }

@@ -1,17 +1,16 @@
 using System;
-using System.Windows.Forms;
 
 namespace Cyribex.Face.Stock
 {
     /// <summary>
-    /// 产品损耗（占位窗体，待实现）
+    /// 产品损耗：出库
     /// </summary>
-    public class FormProductLoss : Form
+    public class FormProductLoss : FormStockBill
     {
         public FormProductLoss()
+            : base("产品损耗", false, null)
         {
             this.Name = "FormProductLoss";
-            this.Text = "产品损耗";
         }
     }
 }

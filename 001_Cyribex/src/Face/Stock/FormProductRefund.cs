@@ -1,17 +1,16 @@
 using System;
-using System.Windows.Forms;
 
 namespace Cyribex.Face.Stock
 {
     /// <summary>
-    /// 产品退货（占位窗体，待实现）
+    /// 产品退货：出库
     /// </summary>
-    public class FormProductRefund : Form
+    public class FormProductRefund : FormStockBill
     {
         public FormProductRefund()
+            : base("产品退货", false, null)
         {
             this.Name = "FormProductRefund";
-            this.Text = "产品退货";
         }
     }
 }

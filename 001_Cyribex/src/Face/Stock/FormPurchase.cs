@@ -1,17 +1,16 @@
 using System;
-using System.Windows.Forms;
 
 namespace Cyribex.Face.Stock
 {
     /// <summary>
-    /// 产品进货（占位窗体，待实现）
+    /// 产品进货：入库
     /// </summary>
-    public class FormPurchase : Form
+    public class FormPurchase : FormStockBill
     {
         public FormPurchase()
+            : base("产品进货", true, null)
         {
             this.Name = "FormPurchase";
-            this.Text = "产品进货";
         }
     }
 }

@@ -1,17 +1,16 @@
 using System;
-using System.Windows.Forms;
 
 namespace Cyribex.Face.Stock
 {
     /// <summary>
-    /// 产品调入（占位窗体，待实现）
+    /// 产品调入：入库，记录对方门店
     /// </summary>
-    public class FormStockCallIn : Form
+    public class FormStockCallIn : FormStockBill
     {
         public FormStockCallIn()
+            : base("产品调入", true, "调入自门店")
         {
             this.Name = "FormStockCallIn";
-            this.Text = "产品调入";
         }
     }
 }

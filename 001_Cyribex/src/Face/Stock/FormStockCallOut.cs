@@ -1,17 +1,16 @@
 using System;
-using System.Windows.Forms;
 
 namespace Cyribex.Face.Stock
 {
     /// <summary>
-    /// 产品调出（占位窗体，待实现）
+    /// 产品调出：出库，记录对方门店
     /// </summary>
-    public class FormStockCallOut : Form
+    public class FormStockCallOut : FormStockBill
     {
         public FormStockCallOut()
+            : base("产品调出", false, "调出到门店")
         {
             this.Name = "FormStockCallOut";
-            this.Text = "产品调出";
         }
     }
 }

@@ -1,17 +1,15 @@
 using System;
-using System.Windows.Forms;
 
 namespace Cyribex.Face.Stock
 {
     /// <summary>
-    /// 库存管理（占位窗体，待实现）
+    /// 库存管理（与 FormStockQuery 相同）
     /// </summary>
-    public class FormStockManage : Form
+    public class FormStockManage : FormStockQuery
     {
         public FormStockManage()
         {
             this.Name = "FormStockManage";
-            this.Text = "库存管理";
         }
     }
 }
