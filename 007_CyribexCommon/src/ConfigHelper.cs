@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Xml;
 
@@ -10,11 +11,17 @@ namespace Cyribex.Common
     public class ConfigHelper
     {
         /// <summary>
+        /// 本次运行中写入的设置（Mono 的 RefreshSection 不重新读取配置文件）
+        /// </summary>
+        private static readonly Dictionary<string, string> written = new Dictionary<string, string>();
+
+        /// <summary>
         /// 读取设置值，没有该键时返回null
         /// </summary>
         public static string GetConfiguration(string key)
         {
-            return ConfigurationManager.AppSettings[key];
+            string value;
+            return written.TryGetValue(key, out value) ? value : ConfigurationManager.AppSettings[key];
         }
 
         /// <summary>
@@ -47,6 +54,10 @@ namespace Cyribex.Common
             node.SetAttribute("value", value);
             doc.Save(path);
             ConfigurationManager.RefreshSection("appSettings");
+            if (path == ConfigPath())
+            {
+                written[key] = value;
+            }
             return true;
         }
 

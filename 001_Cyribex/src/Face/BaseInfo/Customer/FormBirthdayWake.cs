@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using Cyribex.Face.SMS;
 
 namespace Cyribex.Face.BaseInfo.Customer
 {
@@ -22,6 +24,20 @@ namespace Cyribex.Face.BaseInfo.Customer
         private void btnQuery_Click(object sender, EventArgs e)
         {
             BirthdayShow();
+        }
+
+        /// <summary>
+        /// 给选中的顾客发送短信
+        /// </summary>
+        private void btnSendSMS_Click(object sender, EventArgs e)
+        {
+            List<string> mobiles = new List<string>();
+            foreach (DataGridViewRow row in dgvCustomer.SelectedRows)
+            {
+                mobiles.Add(row.Cells["CustomerMobilePhone"].Value.ToString());
+            }
+            FormSendSMS form = new FormSendSMS(mobiles);
+            form.ShowDialog(this);
         }
 
         /// <summary>
@@ -55,6 +71,7 @@ namespace Cyribex.Face.BaseInfo.Customer
             this.txtDayNum = new System.Windows.Forms.ToolStripTextBox();
             this.toolStripLabel2 = new System.Windows.Forms.ToolStripLabel();
             this.btnQuery = new System.Windows.Forms.ToolStripButton();
+            this.btnSendSMS = new System.Windows.Forms.ToolStripButton();
             this.dgvCustomer = new System.Windows.Forms.DataGridView();
             this.toolStrip1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCustomer)).BeginInit();
@@ -66,7 +83,8 @@ namespace Cyribex.Face.BaseInfo.Customer
             this.toolStripLabel1,
             this.txtDayNum,
             this.toolStripLabel2,
-            this.btnQuery});
+            this.btnQuery,
+            this.btnSendSMS});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(640, 25);
@@ -93,6 +111,12 @@ namespace Cyribex.Face.BaseInfo.Customer
             this.btnQuery.Name = "btnQuery";
             this.btnQuery.Text = " 查询 ";
             this.btnQuery.Click += new System.EventHandler(this.btnQuery_Click);
+            // 
+            // btnSendSMS
+            // 
+            this.btnSendSMS.Name = "btnSendSMS";
+            this.btnSendSMS.Text = " 发送短信 ";
+            this.btnSendSMS.Click += new System.EventHandler(this.btnSendSMS_Click);
             // 
             // dgvCustomer
             // 
@@ -133,6 +157,7 @@ namespace Cyribex.Face.BaseInfo.Customer
         private System.Windows.Forms.ToolStripTextBox txtDayNum;
         private System.Windows.Forms.ToolStripLabel toolStripLabel2;
         private System.Windows.Forms.ToolStripButton btnQuery;
+        private System.Windows.Forms.ToolStripButton btnSendSMS;
         private System.Windows.Forms.DataGridView dgvCustomer;
     }
 }
