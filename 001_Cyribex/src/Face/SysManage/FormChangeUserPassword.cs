@@ -112,6 +112,7 @@ namespace Cyribex.Face.SysManage
             // 
             // FormChangeUserPassword
             // 
+            this.AcceptButton = this.btnOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(380, 162);
