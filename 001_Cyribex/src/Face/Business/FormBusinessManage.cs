@@ -1040,7 +1040,7 @@ namespace Cyribex.Face.Business
             // 
             this.txtHandNum.ReadOnly = false;
             // Mono lays a tool strip's text box out at its text's width, so each keeps a minimum width.
-            foreach (System.Windows.Forms.ToolStripTextBox box in new System.Windows.Forms.ToolStripTextBox[] { this.txtHandNum, this.txtFind, this.txtNewCardSN, this.txtNewCardPassword })
+            foreach (System.Windows.Forms.ToolStripTextBox box in new System.Windows.Forms.ToolStripTextBox[] { this.txtFind, this.txtNewCardSN, this.txtNewCardPassword })
             {
                 box.TextBox.MinimumSize = new System.Drawing.Size(80, 0);
             }

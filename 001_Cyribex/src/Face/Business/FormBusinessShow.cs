@@ -45,10 +45,12 @@ namespace Cyribex.Face.Business
         public FormBusinessShow()
         {
             InitializeComponent();
+            KeepTextBoxWidths();
         }
         public FormBusinessShow(int businessID)
         {
             InitializeComponent();
+            KeepTextBoxWidths();
             this.businessID = businessID;
 
             // Order matters. Both tables must exist before CreateRelation looks them up by name.
@@ -60,6 +62,17 @@ namespace Cyribex.Face.Business
         }
         #endregion
 
+
+        /// <summary>
+        /// Mono lays a tool strip's text box out at its text's width, so each keeps a minimum width.
+        /// </summary>
+        private void KeepTextBoxWidths()
+        {
+            foreach (ToolStripTextBox box in new ToolStripTextBox[] { txtHandNum, txtPayCash, txtPayVisa, txtPayGift, txtKeepAccounts, txtPayCard })
+            {
+                box.TextBox.MinimumSize = new Size(80, 0);
+            }
+        }
 
         #region   窗体加载
         /// <summary>
