@@ -1039,11 +1039,7 @@ namespace Cyribex.Face.Business
             // dgvSale
             // 
             this.txtHandNum.ReadOnly = false;
-            // Mono lays a tool strip's text box out at its text's width, so each keeps a minimum width.
-            foreach (System.Windows.Forms.ToolStripTextBox box in new System.Windows.Forms.ToolStripTextBox[] { this.txtFind, this.txtNewCardSN, this.txtNewCardPassword })
-            {
-                box.TextBox.MinimumSize = new System.Drawing.Size(80, 0);
-            }
+            KeepTextBoxWidths(this.txtFind, this.txtNewCardSN, this.txtNewCardPassword);
             this.dgvSale.ReadOnly = false;
             this.dgvSale.Columns["INum"].ReadOnly = false;
             this.dgvSale.Columns["IPrice"].ReadOnly = false;

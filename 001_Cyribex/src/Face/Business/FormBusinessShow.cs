@@ -68,7 +68,12 @@ namespace Cyribex.Face.Business
         /// </summary>
         private void KeepTextBoxWidths()
         {
-            foreach (ToolStripTextBox box in new ToolStripTextBox[] { txtHandNum, txtPayCash, txtPayVisa, txtPayGift, txtKeepAccounts, txtPayCard })
+            KeepTextBoxWidths(txtHandNum, txtPayCash, txtPayVisa, txtPayGift, txtKeepAccounts, txtPayCard);
+        }
+
+        protected static void KeepTextBoxWidths(params ToolStripTextBox[] boxes)
+        {
+            foreach (ToolStripTextBox box in boxes)
             {
                 box.TextBox.MinimumSize = new Size(80, 0);
             }
