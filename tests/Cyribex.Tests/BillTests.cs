@@ -42,12 +42,7 @@ namespace Cyribex.Tests
         {
             CheckInfo info = new CheckInfo();
             decimal total = lines.Sum(l => l.ITotal.Value);
-            info.BusinessInfo = new Model.Business
-            {
-                BusinessGuid = "B" + billID, BusinessID = billID, HandNum = "H" + billID, UserID = 1, UserName = "admin", BusinessDate = DateTime.Today, BusinessTime = "10:00:00",
-                CustomerID = customerID, CustomerType = "会员", CardSN = cardSN, Totals = total, PayCash = total, PayVisa = 0m, PayGift = 0m, KeepAccounts = 0m, PayCard = 0m,
-                TechnicSale = total, ProductSale = 0m, CardSale = 0m, CardStore = 0m, State = true, SalonName = "总店", Remark = "", Promotion = "", StoreAmount = 0m, RemoveOdd = 0m
-            };
+            info.BusinessInfo = TestDatabase.Bill(billID, customerID, cardSN, total, total, 0m);
             for (int i = 0; i < lines.Length; i++)
             {
                 lines[i].BusinessGuid = "B" + billID;

@@ -34,12 +34,7 @@ namespace Cyribex.Tests
         private static void SellCard(int billID, string customerID, string cardSN)
         {
             CheckInfo info = new CheckInfo();
-            info.BusinessInfo = new Model.Business
-            {
-                BusinessGuid = "B" + billID, BusinessID = billID, HandNum = "H" + billID, UserID = 1, UserName = "admin", BusinessDate = DateTime.Today, BusinessTime = "10:00:00",
-                CustomerID = customerID, CustomerType = "会员", CardSN = cardSN, Totals = 500m, PayCash = 500m, PayVisa = 0m, PayGift = 0m, KeepAccounts = 0m, PayCard = 0m,
-                TechnicSale = 0m, ProductSale = 0m, CardSale = 500m, CardStore = 0m, State = true, SalonName = "总店", Remark = "", Promotion = "", StoreAmount = 0m, RemoveOdd = 0m
-            };
+            info.BusinessInfo = TestDatabase.Bill(billID, customerID, cardSN, 500m, 0m, 500m);
             info.CardMx.Add(new Business_Card { BusinessGuid = "B" + billID, Business_ListGuid = "L" + billID, ID = "K01", IName = "金卡", INum = 1m, IPrice = 500m, IAgio = 1m, ITotal = 500m, IType = "销售卡片", CardSN = cardSN, CardFund = 500m, IsDel = false });
             info.NewCard.Add(new Customer_Card { CardSN = cardSN, CardGuid = "g1", CardName = "金卡", CardBalance = 500m, CustomerID = customerID, CardPassword = "".GetHashCode().ToString(), CardState = "未使用", BuyCardDate = DateTime.Today });
             info.NewCardTechnic.Add(new Customer_Card_Technic { CardSN = cardSN, CardName = "金卡", IGuid = "t1", TechnicID = "T1", TechnicName = "剪发", TechnicBuyNum = 10m, AveragePrice = 30m, TechnicSpareNum = 10m });
@@ -170,9 +165,7 @@ namespace Cyribex.Tests
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("近日", grid.Rows[0].Cells["CustomerName"].Value);
                 Modal.Field<ToolStripTextBox>(wake, "txtDayNum").Text = "";
-                string message = null;
-                Modal.Answer(Modal.Field<ToolStripButton>(wake, "btnQuery").PerformClick, box => { message = Modal.Text(box); Modal.Click(box, "OK"); });
-                Assert.Contains("天数", message);
+                Assert.Contains("天数", Modal.Message(Modal.Field<ToolStripButton>(wake, "btnQuery").PerformClick));
                 Assert.Equal(1, grid.Rows.Count);
             }
         }

@@ -34,9 +34,7 @@ namespace Cyribex.Tests
                 Modal.Get<ComboBox>(form, "cboType").Text = type;
                 Modal.Field<CustomCombo>(form, "cboSubName").CboCustom.Text = item;
                 Modal.Type(form, "txtTotal", total);
-                string message = null;
-                Modal.Answer(() => Modal.Click(form, "保存"), box => { message = Modal.Text(box); Modal.Click(box, "OK"); });
-                return message;
+                return Modal.Message(() => Modal.Click(form, "保存"));
             }
         }
 
@@ -51,9 +49,7 @@ namespace Cyribex.Tests
                 {
                     grid.Rows[row].Cells["Selected"].Value = true;
                 }
-                string message = null;
-                Modal.Answer(() => Modal.Click(form, " " + state + " "), box => { message = Modal.Text(box); Modal.Click(box, "OK"); });
-                return message;
+                return Modal.Message(() => Modal.Click(form, " " + state + " "));
             }
         }
 

@@ -74,6 +74,14 @@ namespace Cyribex.Tests
             form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == text).PerformClick();
         }
 
+        /// <summary>Runs open, which shows a message box, answers it with OK and returns its text.</summary>
+        public static string Message(Action open)
+        {
+            string message = null;
+            Answer(open, box => { message = Text(box); Click(box, "OK"); });
+            return message;
+        }
+
         /// <summary>The text of a message box (Mono's message box form keeps it in a field).</summary>
         public static string Text(Form box)
         {

@@ -40,12 +40,7 @@ namespace Cyribex.Tests
         private static void Bill(int billID, string service, decimal price, string employee)
         {
             CheckInfo info = new CheckInfo();
-            info.BusinessInfo = new Model.Business
-            {
-                BusinessGuid = "B" + billID, BusinessID = billID, HandNum = "H" + billID, UserID = 1, UserName = "admin", BusinessDate = DateTime.Today, BusinessTime = "10:00:00",
-                CustomerID = "", CustomerType = "散客", CardSN = "", Totals = price, PayCash = price, PayVisa = 0m, PayGift = 0m, KeepAccounts = 0m, PayCard = 0m,
-                TechnicSale = price, ProductSale = 0m, CardSale = 0m, CardStore = 0m, State = true, SalonName = "总店", Remark = "", Promotion = "", StoreAmount = 0m, RemoveOdd = 0m
-            };
+            info.BusinessInfo = TestDatabase.Bill(billID, "", "", price, price, 0m);
             info.TechnicMx.Add(new Business_Technic { BusinessGuid = "B" + billID, Business_ListGuid = "L" + billID, ID = "T" + billID, IName = service, INum = 1m, IPrice = price, IAgio = 1m, ITotal = price, IType = "服务", CardTechnicAutoID = 0 });
             info.DeductMx.Add(new Business_List_Deduct { Business_ListGuid = "L" + billID, DeductID = 0, WorkPost = "发型师", EmployeeID = "E" + billID, EmployeeName = employee, IsDesignate = true, DeductMoney = 5m });
             new BLL.Business().Checkout(info);

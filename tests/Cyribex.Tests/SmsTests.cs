@@ -22,13 +22,6 @@ namespace Cyribex.Tests
             SmsCom.Paid = false;
         }
 
-        private static string Answer(Action open)
-        {
-            string message = null;
-            Modal.Answer(open, box => { message = Modal.Text(box); Modal.Click(box, "OK"); });
-            return message;
-        }
-
         [Fact]
         public void SerialIsSavedIntoTheConfigurationAndReadBack()
         {
@@ -36,7 +29,7 @@ namespace Cyribex.Tests
             {
                 form.Show();
                 Modal.Type(form, "txtSMSSn", "SN-0001");
-                Answer(Modal.Field<ToolStripButton>(form, "btnSave").PerformClick);
+                Modal.Message(Modal.Field<ToolStripButton>(form, "btnSave").PerformClick);
             }
             using (FormManageSMS again = new FormManageSMS())
             {
@@ -81,15 +74,15 @@ namespace Cyribex.Tests
                 send.Show();
                 Modal.Get<ComboBox>(send, "cboTemplate").SelectedIndex = 0;
                 ToolStripButton button = Modal.Field<ToolStripButton>(send, "btnSend");
-                Assert.Contains("序列号", Answer(button.PerformClick));
+                Assert.Contains("序列号", Modal.Message(button.PerformClick));
                 ConfigHelper.SetConfiguration("SMSSn", "SN-0001", ConfigHelper.ConfigPath());
-                Assert.Contains("已发送 2 条", Answer(button.PerformClick));
+                Assert.Contains("已发送 2 条", Modal.Message(button.PerformClick));
                 DataGridView grid = Modal.Get<DataGridView>(send, "dgvCustomer");
                 foreach (DataGridViewRow row in grid.Rows)
                 {
                     row.Cells["Selected"].Value = false;
                 }
-                Assert.Contains("顾客", Answer(button.PerformClick));
+                Assert.Contains("顾客", Modal.Message(button.PerformClick));
             }
             string[] outbox = File.ReadAllLines(SmsCom.Outbox);
             Assert.Equal(2, outbox.Length);
@@ -109,9 +102,9 @@ namespace Cyribex.Tests
                 {
                     Modal.Type(store, "textBoxFillCardSn", "CZ001");
                     Modal.Type(store, "textBoxFillCardPwd", "888888");
-                    messages[0] = Answer(() => Modal.Click(store, "保存"));
+                    messages[0] = Modal.Message(() => Modal.Click(store, "保存"));
                     Modal.Type(store, "textBoxFillCardSn", "");
-                    messages[1] = Answer(() => Modal.Click(store, "保存"));
+                    messages[1] = Modal.Message(() => Modal.Click(store, "保存"));
                     store.Close();
                 });
                 Assert.Equal("失败", messages[0]);

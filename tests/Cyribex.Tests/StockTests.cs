@@ -35,8 +35,7 @@ namespace Cyribex.Tests
                 Modal.Edit(grid, i / 2, "colINum", (string)lines[i + 1]);
             }
             Modal.Type(form, "txtInOrTo", inOrTo);
-            string message = null;
-            Modal.Answer(Modal.Field<ToolStripButton>(form, "btnSave").PerformClick, box => { message = Modal.Text(box); Modal.Click(box, "OK"); });
+            string message = Modal.Message(Modal.Field<ToolStripButton>(form, "btnSave").PerformClick);
             form.Close();
             return message;
         }

@@ -25,13 +25,6 @@ namespace Cyribex.Tests
             Assert.True(new BLL.UserManage().Verify("admin", ""));
         }
 
-        private static string Answer(Action open)
-        {
-            string message = null;
-            Modal.Answer(open, box => { message = Modal.Text(box); Modal.Click(box, "OK"); });
-            return message;
-        }
-
         private static int Count(string table)
         {
             return new BLL.Query().Count(table, "");
@@ -51,7 +44,7 @@ namespace Cyribex.Tests
                 rights.SetItemChecked(rights.Items.IndexOf("卡片资料"), true);
                 rights.SetItemChecked(rights.Items.IndexOf("收支管理"), true);
                 Modal.Field<ToolStripButton>(view, "btnAdd").PerformClick();
-                Assert.Contains("重复", Answer(Modal.Field<ToolStripButton>(view, "btnAdd").PerformClick));
+                Assert.Contains("重复", Modal.Message(Modal.Field<ToolStripButton>(view, "btnAdd").PerformClick));
                 view.Close();
             }
             Assert.Equal("卡片资料,收支管理", TestDatabase.Select("UserManage", "UserName='小王'").Rows[0]["UserRights"]);
@@ -71,11 +64,11 @@ namespace Cyribex.Tests
             {
                 form.Show();
                 Modal.Type(form, "txtOldPassword", "wrong");
-                Assert.Contains("原密码错误", Answer(Modal.Get<Button>(form, "btnOK").PerformClick));
+                Assert.Contains("原密码错误", Modal.Message(Modal.Get<Button>(form, "btnOK").PerformClick));
                 Modal.Type(form, "txtOldPassword", "");
                 Modal.Type(form, "txtNewPassword", "xyz");
                 Modal.Type(form, "txtConfirmPassword", "xyz");
-                Assert.Contains("成功", Answer(Modal.Get<Button>(form, "btnOK").PerformClick));
+                Assert.Contains("成功", Modal.Message(Modal.Get<Button>(form, "btnOK").PerformClick));
             }
             Assert.False(new BLL.UserManage().Verify("admin", ""));
             Assert.True(new BLL.UserManage().Verify("admin", "xyz"));
@@ -90,7 +83,7 @@ namespace Cyribex.Tests
             {
                 backup.Show();
                 Modal.Type(backup, "txtFolder", folder);
-                Answer(Modal.Get<Button>(backup, "btnOK").PerformClick);
+                Modal.Message(Modal.Get<Button>(backup, "btnOK").PerformClick);
             }
             string file = Directory.GetFiles(folder).Single();
             new BLL.Technic().Add(new Model.Technic { IGuid = "t2", ID = "T2", Name = "烫发", Price = 200m, Type = "美发", Nodis = false });
@@ -136,7 +129,7 @@ namespace Cyribex.Tests
                     Modal.Type(settings, "txtLocalHostName", "分店");
                     Modal.Get<CheckBox>(settings, "chkProductPoint").Checked = false;
                     Modal.Get<NumericUpDown>(settings, "numPointValue").Value = 20;
-                    Answer(Modal.Get<Button>(settings, "btnOK").PerformClick);
+                    Modal.Message(Modal.Get<Button>(settings, "btnOK").PerformClick);
                 }
                 string config = File.ReadAllText(path);
                 Assert.Contains("value=\"分店\"", config);
@@ -165,7 +158,7 @@ namespace Cyribex.Tests
             {
                 verify.Show();
                 Modal.Type(verify, "txtPassword", "wrong");
-                Assert.Contains("密码错误", Answer(Modal.Get<Button>(verify, "btnOK").PerformClick));
+                Assert.Contains("密码错误", Modal.Message(Modal.Get<Button>(verify, "btnOK").PerformClick));
                 Modal.Type(verify, "txtPassword", "");
                 Modal.Get<Button>(verify, "btnOK").PerformClick();
                 Assert.Equal(DialogResult.OK, verify.DialogResult);
@@ -175,9 +168,9 @@ namespace Cyribex.Tests
                 tool.Show();
                 Modal.Type(tool, "txtOldCardSN", "V001");
                 Modal.Type(tool, "txtNewCardSN", "V002");
-                Assert.Contains("已经使用", Answer(Modal.Get<Button>(tool, "btnOK").PerformClick));
+                Assert.Contains("已经使用", Modal.Message(Modal.Get<Button>(tool, "btnOK").PerformClick));
                 Modal.Type(tool, "txtNewCardSN", "V009");
-                Assert.Contains("成功", Answer(Modal.Get<Button>(tool, "btnOK").PerformClick));
+                Assert.Contains("成功", Modal.Message(Modal.Get<Button>(tool, "btnOK").PerformClick));
             }
             Assert.Equal(300m, TestDatabase.Select("Customer_Card", "CardSN='V009'").Rows[0]["CardBalance"]);
             Assert.Equal(7m, TestDatabase.Select("Customer_Card_Technic", "CardSN='V009'").Rows[0]["TechnicSpareNum"]);

@@ -32,6 +32,20 @@ namespace Cyribex.Tests
             }
         }
 
+        /// <summary>
+        /// Today's paid-in-cash bill number billID at 10:00 by admin in 总店 (a walk-in when
+        /// customerID is empty), for the checkout.
+        /// </summary>
+        public static Model.Business Bill(int billID, string customerID, string cardSN, decimal totals, decimal technicSale, decimal cardSale)
+        {
+            return new Model.Business
+            {
+                BusinessGuid = "B" + billID, BusinessID = billID, HandNum = "H" + billID, UserID = 1, UserName = "admin", BusinessDate = DateTime.Today, BusinessTime = "10:00:00",
+                CustomerID = customerID, CustomerType = customerID == "" ? "散客" : "会员", CardSN = cardSN, Totals = totals, PayCash = totals, PayVisa = 0m, PayGift = 0m, KeepAccounts = 0m, PayCard = 0m,
+                TechnicSale = technicSale, ProductSale = 0m, CardSale = cardSale, CardStore = 0m, State = true, SalonName = "总店", Remark = "", Promotion = "", StoreAmount = 0m, RemoveOdd = 0m
+            };
+        }
+
         /// <summary>All columns of the rows that match, read through the BLL's query.</summary>
         public static DataTable Select(string table, string where)
         {
