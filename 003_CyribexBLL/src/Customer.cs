@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Cyribex.Common;
 using Cyribex.DALFactory;
 using Cyribex.IDAL;
 using Cyribex.Model;
@@ -37,6 +38,11 @@ namespace Cyribex.BLL
 		/// </summary>
 		public void Delete(string CustomerID)
 		{
+            // The cards' service counts go with the cards, so a number sold again starts clean.
+            foreach (DataRow card in dalQuery.SelectData("CardSN", "Customer_Card", new SqlCondList { new SqlCondition(SqlCompareOper.Equal, "CustomerID", CustomerID, "AND") }.BuildCondition(), "").Rows)
+            {
+                dalCustomer_Card_Technic.Delete(card["CardSN"].ToString());
+            }
             dalQuery.Delete("Customer_Card", "CustomerID ='" + (CustomerID ?? "").Replace("'", "''") + "'");
 			dal.Delete(CustomerID);
 		}

@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using Cyribex.ControlLibrary;
+using Cyribex.Face.BaseInfo.Card;
 using Cyribex.Face.BaseInfo.Deduct;
 using Cyribex.Face.BaseInfo.Employee;
 using Cyribex.Face.BaseInfo.Product;
@@ -164,6 +165,28 @@ namespace Cyribex.Tests
                 Assert.Equal(0, new BLL.Query().Count("Deduct", ""));
             }
             Assert.Equal(new[] { "Deduct", "Deduct", "Deduct" }, refreshed);
+        }
+
+        [Fact]
+        public void TheFirstCardOfANewDatabaseKeepsTheCountsTypedForItsServices()
+        {
+            TestDatabase.Fresh();
+            new BLL.Technic().Add(new Model.Technic { ID = "T1", Name = "剪发", Price = 30m, Nodis = false, IGuid = "tg" });
+            using (FormCardView view = new FormCardView())
+            {
+                view.Show();
+                TreeQueryControl list = Modal.Field<TreeQueryControl>(view, "treeQueryControl1");
+                Modal.Answer(list.btnAdd.PerformClick, f => { Modal.Type(f, "txtCardID", "C1"); Modal.Type(f, "txtCardName", "金卡"); Modal.Click(f, "保存"); });
+                Modal.Field<ToolStripButton>(view, "btnTechnicSet").PerformClick();
+                Modal.Pick(view, "btnAddTechnic", "T1");
+                DataGridView items = Modal.Field<DataGridView>(view, "dataGridView1");
+                Assert.Null(items.Columns["AllowNew"]);
+                Modal.Edit(items, 0, "TechnicNum", "10");
+                Modal.Field<ToolStripButton>(view, "btnSaveTechnic").PerformClick();
+            }
+            DataRow item = Row("Card_Technic", "");
+            Assert.Equal(Row("Card", "ID='C1'")["IGuid"], item["CardGuid"]);
+            Assert.Equal(10m, item["TechnicNum"]);
         }
 
         [Fact]

@@ -120,7 +120,7 @@ namespace Cyribex.Tests
         }
 
         [Fact]
-        public void DeletingACustomerRemovesItsCards()
+        public void DeletingACustomerRemovesItsCardsAndTheirCounts()
         {
             TreeQueryControl list;
             using (Manage(out list))
@@ -130,6 +130,7 @@ namespace Cyribex.Tests
                 Assert.Equal(0, TestDatabase.Select("Customer", "CustomerID='c1'").Rows.Count);
                 Assert.Equal(0, TestDatabase.Select("Customer_Card", "CustomerID='c1'").Rows.Count);
                 Assert.Equal(1, TestDatabase.Select("Customer_Card", "").Rows.Count);
+                Assert.Equal("V003", TestDatabase.Select("Customer_Card_Technic", "").Rows.Cast<DataRow>().Single()["CardSN"]);
                 Assert.Equal(0, list.grdDefault.Rows.Count);
             }
         }

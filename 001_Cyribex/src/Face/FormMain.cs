@@ -628,6 +628,8 @@ namespace Cyribex.Face
             // when GetBackground falls back to the designer image.
             string path = ConfigHelper.ConfigPath();
             ConfigHelper.SetConfiguration("背景图片", "", path);
+            // A picture chosen earlier in this session is forgotten, so closing does not store it again.
+            pic = "";
         }
 
        

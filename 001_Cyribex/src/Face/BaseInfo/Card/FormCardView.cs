@@ -496,6 +496,10 @@ namespace Cyribex.Face.BaseInfo.Card
                 // this card's IGuid.
                 splitContainer1.Panel1.Enabled = false;
                 this.btnTechnicSet.Enabled = false;
+                // The item grid is bound again now that a card exists: bound while the card list
+                // was empty, Mono gave it the columns of the wrong list.
+                this.dataGridView1.DataSource = null;
+                this.dataGridView1.DataSource = bindingSourceCard_Technic;
 
                 btnWorkState();
             }
