@@ -168,7 +168,7 @@ namespace Cyribex.Tests
         }
 
         [Fact]
-        public void TheFirstCardOfANewDatabaseKeepsTheCountsTypedForItsServices()
+        public void TheFirstCardOfANewDatabaseKeepsTheCountsTypedForItsServicesWhenASecondCardIsAdded()
         {
             TestDatabase.Fresh();
             new BLL.Technic().Add(new Model.Technic { ID = "T1", Name = "剪发", Price = 30m, Nodis = false, IGuid = "tg" });
@@ -182,8 +182,12 @@ namespace Cyribex.Tests
                 DataGridView items = Modal.Field<DataGridView>(view, "dataGridView1");
                 Assert.Null(items.Columns["AllowNew"]);
                 Modal.Edit(items, 0, "TechnicNum", "10");
+                // Return in the last row moves the current cell to the last row the grid shows.
+                items.CurrentCell = items.Rows[items.Rows.Count - 1].Cells["TechnicNum"];
                 Modal.Field<ToolStripButton>(view, "btnSaveTechnic").PerformClick();
+                Modal.Answer(list.btnAdd.PerformClick, f => { Modal.Type(f, "txtCardID", "C2"); Modal.Type(f, "txtCardName", "银卡"); Modal.Click(f, "保存"); });
             }
+            Assert.Equal(2, TestDatabase.Select("Card", "").Rows.Count);
             DataRow item = Row("Card_Technic", "");
             Assert.Equal(Row("Card", "ID='C1'")["IGuid"], item["CardGuid"]);
             Assert.Equal(10m, item["TechnicNum"]);

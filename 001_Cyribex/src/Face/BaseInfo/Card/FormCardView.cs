@@ -580,6 +580,9 @@ namespace Cyribex.Face.BaseInfo.Card
             dvS.Row["AveragePrice"] = row["Price"];
             // Committing the row shows it in the grid straight away and lets Total compute.
             dvS.EndEdit();
+            // Mono's grid shows an extra blank row for the added item until the list is reset;
+            // a current cell left on that row breaks the grid when the card list resets later.
+            bindingSourceCard_Technic.ResetBindings(false);
         }
 
 
