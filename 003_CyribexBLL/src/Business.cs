@@ -214,7 +214,7 @@ namespace Cyribex.BLL
             }
 
 
-            if (reviseInfo.BusinessInfo.PayCard != 0 || reviseInfo.BusinessInfo.PayCard == null)
+            if (reviseInfo.BusinessInfo.PayCard != 0 && reviseInfo.BusinessInfo.PayCard != null)
             {
                 arr.Add(this.BackPayCard(reviseInfo.BusinessInfo));
             }
@@ -297,7 +297,7 @@ namespace Cyribex.BLL
                 arr.Add(this.ReviseState(checkInfo.BusinessInfo));
             }
 
-            if (checkInfo.BusinessInfo.PayCard != 0 || checkInfo.BusinessInfo.PayCard == null)
+            if (checkInfo.BusinessInfo.PayCard != 0 && checkInfo.BusinessInfo.PayCard != null)
             {
                 arr.Add(this.CardPay(checkInfo.BusinessInfo));
             }

@@ -95,6 +95,11 @@ namespace Cyribex.Tests
             Assert.Equal("V002", Value("CardSN", "Business", "BusinessGuid='B1'"));
             DataTable counts = new Query().GetList("CardSN='V002'", "顾客卡片包含项目列表");
             Assert.Equal(1, counts.Rows.Count);
+
+            Model.Business noCardPay = bll.GetModel(1);
+            noCardPay.PayCard = null;
+            bll.Revise(new CheckInfo { BusinessInfo = noCardPay }, new CheckInfo { BusinessInfo = noCardPay });
+            Assert.Equal(650m, Value("CardBalance", "Customer_Card", "CardSN='V002'"));
         }
 
         [Fact]
