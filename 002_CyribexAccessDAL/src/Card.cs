@@ -23,7 +23,7 @@ namespace Cyribex.AccessDAL
 			StringBuilder strSql=new StringBuilder();
 			// Looks a card up by its ID column, while Update and Delete select rows by IGuid.
 			strSql.Append("select count(1) from Card");
-			strSql.Append(" where ID='"+SafeSql(cardID)+" '");
+			strSql.Append(" where ID='"+SafeSql(cardID)+"'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))

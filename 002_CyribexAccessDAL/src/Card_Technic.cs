@@ -25,7 +25,7 @@ namespace Cyribex.AccessDAL
 			strSql.Append("select count(1) from Card_Technic");
 			// Counts matching rows instead of fetching one, so the result is a single number that
 			// is never more than one row.
-			strSql.Append(" where AutoGuid='"+SafeSql(autoGuid)+" '");
+			strSql.Append(" where AutoGuid='"+SafeSql(autoGuid)+"'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			// A null or DBNull scalar is read as a count of zero, so Exists returns false instead
@@ -154,7 +154,7 @@ namespace Cyribex.AccessDAL
 			// comma and Remove throws.
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);
-			strSql.Append(" where AutoGuid='"+ SafeSql(model.AutoGuid)+" '");
+			strSql.Append(" where AutoGuid='"+ SafeSql(model.AutoGuid)+"'");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 

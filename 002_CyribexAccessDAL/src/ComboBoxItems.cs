@@ -22,7 +22,7 @@ namespace Cyribex.AccessDAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from ComboBoxItems");
-            strSql.Append(" where Type='" + SafeText(type) + " '");
+            strSql.Append(" where Type='" + SafeText(type) + "'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))

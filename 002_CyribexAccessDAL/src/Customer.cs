@@ -241,10 +241,9 @@ namespace Cyribex.AccessDAL
                 model.CustomerName = dt.Rows[0]["CustomerName"].ToString();
                 model.CustomerJm = dt.Rows[0]["CustomerJm"].ToString();
                 model.CustomerSex = dt.Rows[0]["CustomerSex"].ToString();
-                // Direct casts need the birthday, visit count, sums and points columns to hold
-                // values; a DBNull there makes the cast throw. Only LastComeTime is checked for
-                // empty first.
-                model.CustomerBirthday = (DateTime)dt.Rows[0]["CustomerBirthday"];
+                // A customer with no birthday recorded keeps none. The visit count, sums and points
+                // columns have defaults, so their direct casts find values.
+                model.CustomerBirthday = dt.Rows[0]["CustomerBirthday"] as DateTime?;
                 model.CustomerWork = dt.Rows[0]["CustomerWork"].ToString();
                 model.CustomerPhone = dt.Rows[0]["CustomerPhone"].ToString();
                 model.CustomerMobilePhone = dt.Rows[0]["CustomerMobilePhone"].ToString();
@@ -277,8 +276,10 @@ namespace Cyribex.AccessDAL
 			strSql.Append("FROM Customer ");
 			// The birthday is moved forward by its age in whole calendar years, giving this year's
 			// date. Example: born 1990-03-10, today 2024-03-05 gives 2024-03-10, 5 days ahead.
-			// Birthdays already past this year give a negative gap and are left out.
+			// Birthdays already past this year are looked for next year, so early January ones are
+			// found late in December.
 			strSql.Append("WHERE DateDiff('d',Date(),DateAdd('yyyy',DateDiff('yyyy',CustomerBirthday,Date()),CustomerBirthday)) Between 0 And "+dayNum+"");
+			strSql.Append(" OR DateDiff('d',Date(),DateAdd('yyyy',DateDiff('yyyy',CustomerBirthday,Date())+1,CustomerBirthday)) Between 0 And "+dayNum+"");
 			return OleDbHelper.GetDataTable(strSql.ToString());
 		}
 		#endregion  BasicMethod

@@ -125,7 +125,7 @@ namespace Cyribex.AccessDAL
 				model.CustomerID= ds.Rows[0]["CustomerID"].ToString();
 				model.CardPassword= ds.Rows[0]["CardPassword"].ToString();
 				model.CardState= ds.Rows[0]["CardState"].ToString();
-				model.BuyCardDate= (DateTime) ds.Rows[0]["BuyCardDate"];
+				model.BuyCardDate= ds.Rows[0]["BuyCardDate"] as DateTime?;
 			}
 			return model;
 		}

@@ -22,7 +22,7 @@ namespace Cyribex.AccessDAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from Employee");
 			// Matches on the EmployeeID text, while Update and Delete match on AutoGuid.
-			strSql.Append(" where EmployeeID='"+SafeSql(employeeID)+" '");
+			strSql.Append(" where EmployeeID='"+SafeSql(employeeID)+"'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))

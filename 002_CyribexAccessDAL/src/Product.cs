@@ -32,7 +32,7 @@ namespace Cyribex.AccessDAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from Product");
 			// The quoted ID carries one trailing space inside the literal.
-			strSql.Append(" where ID='"+SqlText(productID)+" '");
+			strSql.Append(" where ID='"+SqlText(productID)+"'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			// A null or DBNull scalar counts as zero rows.

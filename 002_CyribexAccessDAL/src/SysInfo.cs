@@ -34,7 +34,7 @@ namespace Cyribex.AccessDAL
 			strSql.Append("select count(1) from SysInfo");
 			// A space sits inside the quote after the name, so the compared literal is the name
 			// plus one space.
-			strSql.Append(" where SysName='"+SqlText(SysName)+" '");
+			strSql.Append(" where SysName='"+SqlText(SysName)+"'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			// A null or DBNull scalar counts as zero rows.

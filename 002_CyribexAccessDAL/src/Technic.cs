@@ -22,7 +22,7 @@ namespace Cyribex.AccessDAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from Technic");
-            strSql.Append(" where ID='" + SafeText(technicID) + " '");
+            strSql.Append(" where ID='" + SafeText(technicID) + "'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))

@@ -32,7 +32,7 @@ namespace Cyribex.AccessDAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from UserManage");
 			// The quoted user name carries one trailing space inside the literal.
-			strSql.Append(" where UserName='"+SqlText(UserName)+" '");
+			strSql.Append(" where UserName='"+SqlText(UserName)+"'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			if ((object.Equals(obj, null)) || (object.Equals(obj, System.DBNull.Value)))

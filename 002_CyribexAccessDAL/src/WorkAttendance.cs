@@ -115,8 +115,8 @@ namespace Cyribex.AccessDAL
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from WorkAttendance ");
-			// The date is compared as quoted text here rather than as a # # literal.
-			strSql.Append(" where EmployeeID='" + SafeSql(EmployeeID)+ "' and BusinessDate='" + BusinessDate+ "' ");
+			// The date is wrapped in # #, as in Update.
+			strSql.Append(" where EmployeeID='" + SafeSql(EmployeeID)+ "' and BusinessDate=#" + BusinessDate+ "# ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 

@@ -185,9 +185,21 @@ namespace Cyribex.Tests
                 // Return in the last row moves the current cell to the last row the grid shows.
                 items.CurrentCell = items.Rows[items.Rows.Count - 1].Cells["TechnicNum"];
                 Modal.Field<ToolStripButton>(view, "btnSaveTechnic").PerformClick();
-                Modal.Answer(list.btnAdd.PerformClick, f => { Modal.Type(f, "txtCardID", "C2"); Modal.Type(f, "txtCardName", "银卡"); Modal.Click(f, "保存"); });
+                Modal.Answer(list.btnAdd.PerformClick, f =>
+                {
+                    Modal.Type(f, "txtCardID", "C2");
+                    Modal.Type(f, "txtCardName", "银卡");
+                    // A price that is no number is refused; an empty time limit means none.
+                    Modal.Type(f, "txtCardPrice", "abc");
+                    Assert.False(Modal.Field<Cyribex.ComponentLibrary.TextboxValidator>(f, "textboxValidator1").ValidationPass());
+                    Assert.Contains("【预设售价】", Modal.Message(() => Modal.Click(f, "保存")));
+                    Modal.Type(f, "txtCardPrice", "0");
+                    Modal.Type(f, "txtCardTimeLimit", "");
+                    Modal.Click(f, "保存");
+                });
             }
             Assert.Equal(2, TestDatabase.Select("Card", "").Rows.Count);
+            Assert.Equal(0, Row("Card", "ID='C2'")["TimeLimit"]);
             DataRow item = Row("Card_Technic", "");
             Assert.Equal(Row("Card", "ID='C1'")["IGuid"], item["CardGuid"]);
             Assert.Equal(10m, item["TechnicNum"]);

@@ -87,6 +87,7 @@ namespace Cyribex.Tests
         {
             using (FormBusinessView view = new FormBusinessView())
             {
+                new BLL.Query().ExecuteTran(new System.Collections.ArrayList { "update Business set UserName='小李' where BusinessID=1" });
                 TreeQueryControl list = List(view);
                 Find(list, "BusinessID", "1");
                 Modal.Answer(Modal.Field<ToolStripButton>(view, "btnRevise").PerformClick, revise =>
@@ -101,6 +102,8 @@ namespace Cyribex.Tests
                         pay => Modal.Get<Button>(pay, "btnOK").PerformClick());
                 });
                 Assert.Equal(60m, list.grdDefault.Rows[0].Cells["Totals"].Value);
+                // The remark names the operator who revised the bill, not the one who took it.
+                Assert.StartsWith("admin 于 ", TestDatabase.Select("Business", "BusinessID=1").Rows[0]["Remark"].ToString());
             }
         }
 

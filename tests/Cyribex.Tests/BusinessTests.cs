@@ -125,6 +125,10 @@ namespace Cyribex.Tests
             DataTable dt = bll.GetBirthdayWake(7);
             Assert.Equal(1, dt.Rows.Count);
             Assert.Equal("今天", dt.Rows[0]["CustomerName"]);
+            // Late in the year, next January's birthdays are found too.
+            bll.Add(new Model.Customer { CustomerID = "c4", CustomerName = "元旦", CustomerBirthday = new DateTime(1990, 1, 1) });
+            int toNewYear = (new DateTime(DateTime.Today.Year + 1, 1, 1) - DateTime.Today).Days;
+            Assert.Single(bll.GetBirthdayWake(toNewYear).Select("CustomerName='元旦'"));
         }
     }
 }

@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Cyribex.Common;
 using Cyribex.Face;
+using Cyribex.MdiFormLibrary;
 using Xunit;
 
 namespace Cyribex.Tests
@@ -52,6 +54,17 @@ namespace Cyribex.Tests
             Assert.True(Field<ToolStripMenuItem>(main, "数据备份ToolStripMenuItem").Available);
 
             main.Show();
+            // A form asked for again is found by its name, and a form that closes itself takes
+            // its own tab away, not the active one.
+            MdiManager tabs = Field<MdiManager>(main, "mdiManager1");
+            BaseForm first = new BaseForm { Name = "A", Text = "A" };
+            BaseForm second = new BaseForm { Name = "B", Text = "B" };
+            tabs.AddForm(first);
+            tabs.AddForm(second);
+            tabs.AddForm(new BaseForm { Name = "A", Text = "A2" });
+            Assert.Same(first, tabs.ActiveForm());
+            second.Close();
+            Assert.Equal(new object[] { first }, tabs.TabForms.Cast<TabForm>().Select(t => t.OwnerForm).Where(f => f == first || f == second));
             main.Close();
             Assert.True(File.Exists(backup));
         }

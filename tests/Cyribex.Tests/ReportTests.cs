@@ -125,6 +125,13 @@ namespace Cyribex.Tests
                 Assert.Contains("30.50", shown);
                 Assert.Contains("李四", shown);
                 Assert.Single(Pages());
+                // A search after a staff member's group was picked shows what it finds.
+                TreeQueryControl staff = Modal.Field<TreeQueryControl>(sales, "DgvBusiness");
+                staff.treeView1.SelectedNode = staff.treeView1.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "张三");
+                staff.cboField.ComboBox.SelectedValue = "EmployeeName";
+                staff.cboValue.Text = "李四";
+                staff.btnFind.PerformClick();
+                Assert.Equal(1, staff.grdDefault.Rows.Count);
             }
         }
 

@@ -193,24 +193,32 @@ CREATE TABLE 资料_产品 (产品编号 TEXT(50), 产品名称 TEXT(50), 简码
 CREATE TABLE 资料_员工 (工号 TEXT(20), 姓名 TEXT(50), 性别 TEXT(10), 出生年月 DATETIME, 身份证号 TEXT(50), 学历 TEXT(50), 联系电话 TEXT(50), 地址 TEXT(255), 工种 TEXT(50));
 INSERT INTO 设置_会员卡片 VALUES ('K1', '金卡', 12, 500, 600, 80, 90, '储值卡');
 INSERT INTO 资料_会员 VALUES ('V001', '王芳', #03/10/1990#, 'WF', '女', '教师', '13800000001', '', '', '', #12/01/2026#, 3, 360, 36, '', '', 'K1', 240, #01/05/2026#);
-INSERT INTO 资料_会员 VALUES ('V002', '李强', #06/01/1985#, 'LQ', '男', '', '13900000002', '', '', '', NULL, 0, 0, 0, '', '', 'K1', 600, #02/01/2026#);
+INSERT INTO 资料_会员 VALUES ('V002', '李强', NULL, 'LQ', '男', '', '13900000002', '', '', '', NULL, 0, 0, 0, '', '', 'K1', 600, NULL);
 INSERT INTO 资料_项目 VALUES ('T1', '剪发', 'JF', 30, '美发', '');
 INSERT INTO 资料_项目 VALUES ('T2', '烫发', 'TF', 200, '美发', '');
 INSERT INTO 资料_产品 VALUES ('P1', '洗发水', 'XFS', '6900001', '某牌', 50, '');
-INSERT INTO 资料_员工 VALUES ('E1', '张三', '男', #01/01/1990#, '', '', '13600000001', '', '发型师');
+INSERT INTO 资料_员工 VALUES ('E1', '张三', '男', NULL, '', '', '13600000001', '', '发型师');
 ", Encoding.UTF8);
             using (FormDataInto into = new FormDataInto())
             {
                 into.Show();
                 Modal.Type(into, "txtDataTo", Path.Combine(folder, "old.mdb"));
                 ToolStripButton import = Modal.Field<ToolStripButton>(into, "btnDataTo");
-                import.PerformClick();
-                DateTime deadline = DateTime.Now.AddSeconds(30);
-                while (!import.Enabled && DateTime.Now < deadline)
+                Action run = () =>
                 {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
+                    import.PerformClick();
+                    DateTime deadline = DateTime.Now.AddSeconds(30);
+                    while (!import.Enabled && DateTime.Now < deadline)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                };
+                run();
+                // An import that fails is told and leaves the data as it was.
+                Modal.Type(into, "txtDataTo", Path.Combine(folder, "none.mdb"));
+                Assert.NotEmpty(Modal.Message(run));
+                Assert.Equal("数据导入失败!", Modal.Field<ToolStripItem>(into, "txtShowInto").Text);
             }
             Assert.Equal(2, Count("Customer"));
             Assert.Equal(2, Count("Customer_Card"));
@@ -220,6 +228,8 @@ INSERT INTO 资料_员工 VALUES ('E1', '张三', '男', #01/01/1990#, '', '', '
             Assert.Equal(0.8m, TestDatabase.Select("Card", "ID='K1'").Rows[0]["TechnicAgio"]);
             Assert.Equal(240m, TestDatabase.Select("Customer_Card", "CardSN='V001'").Rows[0]["CardBalance"]);
             Assert.Equal("王芳", TestDatabase.Select("Customer", "CustomerID='V001'").Rows[0]["CustomerName"]);
+            Assert.Null(new BLL.Customer().GetModel("V002").CustomerBirthday);
+            Assert.Null(new BLL.Customer().GetModelCustomer_Card("V002").BuyCardDate);
             Directory.Delete(folder, true);
         }
     }

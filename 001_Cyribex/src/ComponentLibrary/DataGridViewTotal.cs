@@ -181,6 +181,7 @@ namespace Cyribex.ComponentLibrary
             foreach (Control control in sumBoxHash.Values)
             {
                 this.foot.Controls.Remove(control);
+                control.Dispose();
             }
             sumBoxHash.Clear();
 
@@ -220,9 +221,9 @@ namespace Cyribex.ComponentLibrary
         /// </summary>
         private void ResizeSumBoxes()
         {
-            this.SuspendLayout();
             if (this.sumBoxHash.Count > 0)
             {
+                this.SuspendLayout();
                 try
                 {
                     int TrueHeaderGap = RowHeadersWidth - 1;
@@ -389,12 +390,11 @@ namespace Cyribex.ComponentLibrary
                                 Label sumLabel = (Label)sumBoxHash[dgc];
                                 if (sumLabel != null && cell.Value != null && !(cell.Value is DBNull))
                                 {
-                                    // Decimal columns add up as decimal. Every other type is
-                                    // converted to Int64, so fractional values are rounded and
-                                    // non-numeric text throws.
+                                    // Decimal columns, fractional numbers and text add up as
+                                    // decimal; whole numbers add up as Int64.
                                     // Mono leaves a bound column's ValueType empty, so the
                                     // value itself is looked at as well.
-                                    if (cell.OwningColumn.ValueType == typeof(decimal) || cell.Value is decimal)
+                                    if (cell.OwningColumn.ValueType == typeof(decimal) || cell.Value is decimal || cell.Value is double || cell.Value is float || cell.Value is string)
                                     {
                                         sumLabel.Tag = Convert.ToDecimal(sumLabel.Tag) + Convert.ToDecimal(cell.Value);
                                     }

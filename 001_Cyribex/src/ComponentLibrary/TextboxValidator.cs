@@ -474,12 +474,12 @@ namespace Cyribex.ComponentLibrary
 		{
 			foreach (Control ctrl in m_props.Keys)
 			{	
-				if (this.GetErrorMessage(ctrl) != null)
+				if (this.GetErrorMessage(ctrl) != string.Empty)
 				{
-					return true;
+					return false;
 				}
 			}
-			return false;
+			return true;
 		}
 		
 		//扩张Texgbox

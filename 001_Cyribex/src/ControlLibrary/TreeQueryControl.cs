@@ -711,6 +711,8 @@ namespace Cyribex.ControlLibrary
                     // again in the rebuilt tree.
                     text = treeView1.SelectedNode.Text;                
                 }
+                // The old group's filter is dropped first, so the groups are read from all the new rows.
+                bindingSourceDefault.Filter = "";
                 this.LoadTreeList();
                 // If the group is gone from the new data, no child is selected.
                 if (text != "全部资料")
@@ -771,6 +773,8 @@ namespace Cyribex.ControlLibrary
             BindingData(Where);
             //刷新树形节点
             RefreshTreeNote();
+            // A search that finds no rows raises no RowsAdded, so the count is shown here.
+            grdDefault_RowsAdded(grdDefault, null);
         }
 
         public void SetSalonList()

@@ -80,8 +80,11 @@ namespace Cyribex.Face
         {
             try
             {
-                // Image.FromFile keeps the file open while the image is in use.
+                // Image.FromFile keeps the file open while the image is in use, so the picture it
+                // replaces is disposed.
+                Image old = mdiManager1.BackgroundImage;
                 mdiManager1.BackgroundImage = Image.FromFile(openFileDialog1.FileName);
+                if (old != null) old.Dispose();
                 // The path is recorded only after the image has loaded, so a file that fails to
                 // load is never saved as the background.
                 pic = openFileDialog1.FileName;
@@ -430,9 +433,13 @@ namespace Cyribex.Face
         private void worker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // This runs on the UI thread because the worker was started from it. The spinner is
-            // hidden whether the backup succeeded, failed or threw.
+            // hidden whether the backup succeeded, failed or threw; a failure is told.
             loadingCircle1.Active = false;
             loadingCircle1.Visible = false;
+            if (e.Error != null || !isBak)
+            {
+                MessageBox.Show(" U盘备份失败！" + (e.Error != null ? e.Error.Message : ""));
+            }
         }
 
         private void btnUdiskBakup_Click(object sender, EventArgs e)

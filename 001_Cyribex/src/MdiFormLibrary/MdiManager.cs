@@ -491,7 +491,9 @@ namespace Cyribex.MdiFormLibrary
 
 		protected override void OnResize(System.EventArgs e)
 		{			
+			base.OnResize(e);
 			SetButtonLocation();
+			m_Content.Location = new System.Drawing.Point(0, m_TabHeight + m_LineBreakHeight);
 			m_Content.Size = new System.Drawing.Size(this.Width, this.Height - m_TabHeight - m_LineBreakHeight);
 			
 			Invalidate(false);
@@ -760,15 +762,15 @@ namespace Cyribex.MdiFormLibrary
 		/// <param name="form">The form to add.</param>
 		public void AddForm(BaseForm form)
 		{			
-			// For a duplicate, the existing tab is found by Text, searching from nFirstVisibleTab,
-			// and activated. The passed form is disposed, so callers must not use it afterwards.
+			// For a duplicate, the existing tab is found by Name, as FormExists finds it, among all
+			// tabs, and activated. The passed form is disposed, so callers must not use it afterwards.
 			if ((form.AllowDuplicate == false) && (FormExists(form.Name)))
 			{
 				int activeTab = this.GetIndexTabActive();
-				for(int i = nFirstVisibleTab; i < m_TabForms.Count; i++)
+				for(int i = 0; i < m_TabForms.Count; i++)
 				{
 					TabForm tabForm = m_TabForms[i];
-					if (tabForm.Text == form.Text)
+					if (tabForm.OwnerForm.Name.ToUpper() == form.Name.ToUpper())
 					{
 						if (activeTab != i)
 						{
@@ -861,9 +863,12 @@ namespace Cyribex.MdiFormLibrary
 
 		public void CloseAllForm()
 		{
-			// Forms are detached rather than closed, so form_Closing and its prompt do not run for
-			// them.
+			// Forms are detached and disposed rather than closed, so form_Closing and its prompt do
+			// not run for them.
+			Control[] forms = new Control[Content.Controls.Count];
+			Content.Controls.CopyTo(forms, 0);
 			Content.Controls.Clear();
+			foreach (Control form in forms) form.Dispose();
 			m_TabForms.Clear();
 			ClearMdiList();
 			// Runs after the collection is emptied, so the buttons hide and ids restart at 0.
@@ -890,8 +895,9 @@ namespace Cyribex.MdiFormLibrary
 					e.Cancel = false;
 			}
 			
-			// Removes the active tab rather than looking up the tab of sender.
-			int activeTab = GetIndexTabActive();
+			// Removes the tab of the form that closes, which need not be the active one.
+			int activeTab = -1;
+			for (int i = 0; i < m_TabForms.Count; i++) if (m_TabForms[i].OwnerForm == sender) activeTab = i;
 			if (activeTab > -1)
 			{
 				int actFormId = m_TabForms[activeTab].FormId;

@@ -165,13 +165,13 @@ namespace Cyribex.MdiFormLibrary
 
             if (IsActive)
             {
-                g.DrawLine(new Pen(Color.White), rc.X, rc.Y, rc.X, rc.Height - 1);
-                g.DrawLine(new Pen(Color.White), rc.X + 1, rc.Y, rc.Right, rc.Y);
-                g.DrawLine(new Pen(Color.DimGray), rc.Right, rc.Top, rc.Right, rc.Height);
+                g.DrawLine(Pens.White, rc.X, rc.Y, rc.X, rc.Height - 1);
+                g.DrawLine(Pens.White, rc.X + 1, rc.Y, rc.Right, rc.Y);
+                g.DrawLine(Pens.DimGray, rc.Right, rc.Top, rc.Right, rc.Height);
             }
             else
             {
-                g.DrawLine(new Pen(Color.LightGray), rc.Right, rc.Top, rc.Right, rc.Height - 3);
+                g.DrawLine(Pens.LightGray, rc.Right, rc.Top, rc.Right, rc.Height - 3);
             }
 
             using (StringFormat stringFormat = new StringFormat())

@@ -91,7 +91,7 @@ namespace Cyribex.Utility
                     case "System.Windows.Forms.DataGridViewComboBoxColumn":
                         columnType = new DataGridViewComboBoxColumn();
                         break;
-                    case "System.Windows.Forms.DataGridViewIamgeColumn":
+                    case "System.Windows.Forms.DataGridViewImageColumn":
                         columnType = new DataGridViewImageColumn();
                         break;
                     case "System.Windows.Forms.DataGridViewLinkColumn":
@@ -136,6 +136,7 @@ namespace Cyribex.Utility
                     if (f0.ShowDialog((IWin32Window)null) == DialogResult.OK)
                     {
                     }
+                    f0.Dispose();
 
                     break;
             }

@@ -244,7 +244,7 @@ namespace Cyribex.Face.Business
             businessInfo.CardStore = payInfo.CardStore + payInfo.StoreNumTotal;
 
             // 修改说明
-            businessInfo.Remark = StatusLabelUserName.Text.Trim() + " 于 " + DateTime.Now.ToString() + " 对该单进行了修改操作 ";
+            businessInfo.Remark = BLL.UserManage.CurrentUser.UserName + " 于 " + DateTime.Now.ToString() + " 对该单进行了修改操作 ";
             // 所使用促销方案
             businessInfo.Promotion = lblPromotion.Text;
             // 储值充入金额

@@ -113,6 +113,7 @@ namespace Cyribex.Face.Business
             FormDeductNumMx form = new FormDeductNumMx(conditions, "续加记录");
 
             form.ShowDialog();
+            form.Dispose();
         }
         /// <summary>
         /// 扣减数量查看
@@ -131,6 +132,7 @@ namespace Cyribex.Face.Business
             FormDeductNumMx form = new FormDeductNumMx(conditions, "扣减次数");
 
             form.ShowDialog();
+            form.Dispose();
         }
         /// <summary>
         /// 显示顾客详细资料
@@ -142,6 +144,7 @@ namespace Cyribex.Face.Business
             FormCustomerInfo WindowInstance = new FormCustomerInfo(lblCustomerID.Text);
 
             WindowInstance.ShowDialog();
+            WindowInstance.Dispose();
         }
         /// <summary>
         /// 单据打印
@@ -212,6 +215,7 @@ namespace Cyribex.Face.Business
             form.ReportPath = "EmployeeSaleMxReport_80mm.rdlc";
             form.ReportDataSourceName = "Mr_DataDataSet_DeductMx";
             form.ShowDialog();
+            form.Dispose();
         }
         #endregion
 

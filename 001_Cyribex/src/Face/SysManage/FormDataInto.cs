@@ -124,10 +124,8 @@ namespace Cyribex.Face.SysManage
                         model.CustomerName = dr["姓名"].ToString();
                         model.CustomerJm = dr["姓名简码"].ToString();
                         model.CustomerSex = dr["性别"].ToString();
-                        // A direct cast needs a non-null value of exactly that type. A DBNull
-                        // birthday throws InvalidCastException, which aborts the preview, or rolls
-                        // back the whole import when reached from DataIn.
-                        model.CustomerBirthday = (DateTime)dr["生日"];
+                        // A member with no birthday recorded keeps none.
+                        model.CustomerBirthday = dr["生日"] as DateTime?;
                         model.CustomerWork = dr["职业"].ToString();
                         model.CustomerMobilePhone = dr["手机号码"].ToString();
                         model.CustomerPhone = dr["办公电话"].ToString();
@@ -191,7 +189,7 @@ namespace Cyribex.Face.SysManage
                         // Every imported card gets this same fixed state.
                         model.CardState = "已使用";
                         model.CardGuid = dr["卡片ID"].ToString();
-                        model.BuyCardDate = (DateTime)dr["登记日期"];
+                        model.BuyCardDate = dr["登记日期"] as DateTime?;
                         model.CardName = dr["卡片名称"].ToString();
                         model.CardBalance = (decimal)dr["剩余金额"];
                         // Every imported card gets this same fixed password.
@@ -373,7 +371,7 @@ namespace Cyribex.Face.SysManage
                         model.AutoGuid = System.Guid.NewGuid().ToString();
                         model.EmployeeID = dr["工号"].ToString();
                         model.EmployeeName = dr["姓名"].ToString();
-                        model.EmployeeBirthday = (DateTime)dr["出生年月"];
+                        model.EmployeeBirthday = dr["出生年月"] as DateTime?;
                         model.EmployeeSex = dr["性别"].ToString();
                         model.EmployeeType = dr["工种"].ToString();
                         model.EmployeePhone = dr["联系电话"].ToString();
@@ -960,13 +958,16 @@ namespace Cyribex.Face.SysManage
         /// </summary>
         private void DataIn()
         {
+            OleDbConnection connection = null;
             try
             {
                 worker.ReportProgress(0, "Working...");
+                worker.ReportProgress(10, "Working...");
                 // The wipe and every insert below run in the shared transaction that ExecuteSql
                 // starts here. Nothing is removed for good until tran.Commit(), so a failure at
                 // any step rolls the current data back to how it was before the import.
                 ClearAllData();
+                connection = tran.Connection;
                 worker.ReportProgress(20, "Working...");
                 // Import order is services, products, card types, staff, customers, then customer
                 // cards. Customer cards come last because each one carries a customer's card
@@ -1019,7 +1020,11 @@ namespace Cyribex.Face.SysManage
             }
             catch (Exception e)
             {
-                tran.Rollback();
+                if (tran != null)
+                {
+                    connection = tran.Connection;
+                    tran.Rollback();
+                }
                 // The exception leaves DoWork, and BackgroundWorker hands it to RunWorkerCompleted
                 // as e.Error instead of raising it on the UI thread. Only the message text is
                 // carried into the new exception.
@@ -1028,10 +1033,10 @@ namespace Cyribex.Face.SysManage
             finally
             {
                 // Closes the connection that ExecuteSql opened for the transaction, which nothing
-                // else closes.
-                if ((tran.Connection != null) && (tran.Connection.State == ConnectionState.Open))
+                // else closes; it is kept aside because a finished transaction no longer holds it.
+                if ((connection != null) && (connection.State == ConnectionState.Open))
                 {
-                    tran.Connection.Close();
+                    connection.Close();
                 }
                 // Clearing the field makes the next import's first ExecuteSql open a new
                 // connection and transaction rather than reuse this finished one.
@@ -1048,6 +1053,11 @@ namespace Cyribex.Face.SysManage
             // Runs after success or failure alike, so the import button is always enabled again.
             toolStripProgressBar1.Visible = false;
             btnDataTo.Enabled = true;
+            if (e.Error != null)
+            {
+                txtShowInto.Text = "数据导入失败!";
+                MessageBox.Show(e.Error.Message);
+            }
         }
 
         private void worker_ProgressChanged(object sender, ProgressChangedEventArgs e)

@@ -144,6 +144,7 @@ namespace Cyribex.Face.BaseInfo.Card
             this.txtProductAgio.Location = new Point(270, 0x68);
             this.txtProductAgio.Name = "txtProductAgio";
             this.textboxValidator1.SetRequired(this.txtProductAgio, true);
+            this.textboxValidator1.SetDataType(this.txtProductAgio, Cyribex.ComponentLibrary.DataTypeConstants.DecimalType);
             this.txtProductAgio.Size = new Size(0x75, 0x15);
             this.txtProductAgio.TabIndex = 5;
             this.txtProductAgio.Text = "1";
@@ -153,6 +154,7 @@ namespace Cyribex.Face.BaseInfo.Card
             this.txtTechnicAgio.Location = new Point(0x51, 0x68);
             this.txtTechnicAgio.Name = "txtTechnicAgio";
             this.textboxValidator1.SetRequired(this.txtTechnicAgio, true);
+            this.textboxValidator1.SetDataType(this.txtTechnicAgio, Cyribex.ComponentLibrary.DataTypeConstants.DecimalType);
             this.txtTechnicAgio.Size = new Size(0x75, 0x15);
             this.txtTechnicAgio.TabIndex = 4;
             this.txtTechnicAgio.Text = "1";
@@ -162,6 +164,7 @@ namespace Cyribex.Face.BaseInfo.Card
             this.txtCardPrice.Location = new Point(0x51, 0x8a);
             this.txtCardPrice.Name = "txtCardPrice";
             this.textboxValidator1.SetRequired(this.txtCardPrice, true);
+            this.textboxValidator1.SetDataType(this.txtCardPrice, Cyribex.ComponentLibrary.DataTypeConstants.DecimalType);
             this.txtCardPrice.Size = new Size(0x75, 0x15);
             this.txtCardPrice.TabIndex = 3;
             this.txtCardPrice.Text = "0";
@@ -171,6 +174,7 @@ namespace Cyribex.Face.BaseInfo.Card
             this.txtCardFund.Location = new Point(0x51, 0xac);
             this.txtCardFund.Name = "txtCardFund";
             this.textboxValidator1.SetRequired(this.txtCardFund, true);
+            this.textboxValidator1.SetDataType(this.txtCardFund, Cyribex.ComponentLibrary.DataTypeConstants.DecimalType);
             this.txtCardFund.Size = new Size(0x75, 0x15);
             this.txtCardFund.TabIndex = 6;
             this.txtCardFund.Text = "0";
@@ -180,6 +184,7 @@ namespace Cyribex.Face.BaseInfo.Card
             this.txtCardTimeLimit.Location = new Point(270, 0x8a);
             this.txtCardTimeLimit.Name = "txtCardTimeLimit";
             this.textboxValidator1.SetRequired(this.txtCardTimeLimit, false);
+            this.textboxValidator1.SetDataType(this.txtCardTimeLimit, Cyribex.ComponentLibrary.DataTypeConstants.Int32Type);
             this.txtCardTimeLimit.Size = new Size(0x75, 0x15);
             this.txtCardTimeLimit.TabIndex = 7;
             this.txtCardTimeLimit.Text = "0";
@@ -354,9 +359,9 @@ namespace Cyribex.Face.BaseInfo.Card
             // 70.
             card.ProductAgio = new decimal?(decimal.Parse(this.txtProductAgio.Text));
             card.TechnicAgio = new decimal?(decimal.Parse(this.txtTechnicAgio.Text));
-            // Whole months only, and 0 means no time limit. These Parse calls throw on text that
-            // is not a number.
-            card.TimeLimit = new int?(int.Parse(this.txtCardTimeLimit.Text));
+            // Whole months only, and 0 means no time limit, as does an empty box. The validator has
+            // checked that each box holds a number.
+            card.TimeLimit = new int?(this.txtCardTimeLimit.Text.Length == 0 ? 0 : int.Parse(this.txtCardTimeLimit.Text));
             card.Fund = new decimal?(decimal.Parse(this.txtCardFund.Text));
             card.Remark = this.txtCardRemark.Text;
 

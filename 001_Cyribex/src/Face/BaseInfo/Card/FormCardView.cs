@@ -517,6 +517,7 @@ namespace Cyribex.Face.BaseInfo.Card
             FormTechnicSelect formTechnicSelect = new FormTechnicSelect(dt);
             formTechnicSelect.TechnicSelectEvent += new FormTechnicSelect.TechnicSelectDelegate(TechnicSelect);
             formTechnicSelect.ShowDialog();
+            formTechnicSelect.Dispose();
         }
 
         private void btnDelTechnic_Click(object sender, EventArgs e)
