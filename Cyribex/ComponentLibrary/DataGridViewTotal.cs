@@ -139,12 +139,12 @@ namespace Cyribex.ComponentLibrary
                 {
                     TableLayoutPanel tlp = (this.Parent as TableLayoutPanel);
                     TableLayoutPanelCellPosition p = tlp.GetCellPosition(this);
-                    int rowsapn = tlp.GetRowSpan(this);
+                    int rowspan = tlp.GetRowSpan(this);
                     int colspan = tlp.GetColumnSpan(this);
                     tlp.Controls.Remove(this);
 
                     tlp.Controls.Add(this.panel, p.Column, p.Row);
-                    tlp.SetRowSpan(this.panel, rowsapn);
+                    tlp.SetRowSpan(this.panel, rowspan);
                     tlp.SetColumnSpan(this.panel, colspan);
                 }
                 else if (this.Parent != null)

@@ -41,7 +41,7 @@ namespace Cyribex.ControlLibrary
         private string groupName = "";
         private bool allowQueryDate = true;
         private bool allowTreeList = true;
-        private bool isDisplayTotel = true;
+        private bool isDisplayTotal = true;
         private string dataFieldName = "BusinessDate";
 
         private System.ComponentModel.IContainer components;
@@ -157,10 +157,10 @@ namespace Cyribex.ControlLibrary
         /// 合计行
         /// </summary>
         [Browsable(true), Category("自定义"), Description("是否显示合计"), DefaultValue(true)]
-        public bool IsDisplayTotel
+        public bool IsDisplayTotal
         {
-            set { isDisplayTotel = value; }
-            get { return isDisplayTotel; }
+            set { isDisplayTotal = value; }
+            get { return isDisplayTotal; }
         }
         /// <summary>
         /// 日期索引
@@ -361,8 +361,8 @@ namespace Cyribex.ControlLibrary
             string strMode = ConfigHelper.GetConfiguration("Mode");
             string pcName = ConfigHelper.GetConfiguration("LocalHostName");
             //1.服务端，用户权限是管理者，查询全部的资料
-            bool  IsMangger= UserManage.CurrentUser.Manage;
-            if(strMode == "Net" && !IsMangger)
+            bool isManager = UserManage.CurrentUser.Manage;
+            if(strMode == "Net" && !isManager)
             {
                 // In Net mode, non-managers see only rows whose SalonName equals this machine's
                 // LocalHostName setting.
@@ -480,7 +480,7 @@ namespace Cyribex.ControlLibrary
                 this.treeView1.Visible = false;
                 this.splitContainer2.Panel1Collapsed = true;
             }
-            if (!IsDisplayTotel)
+            if (!IsDisplayTotal)
             {
                 this.grdDefault.foot.Visible = false;
             }

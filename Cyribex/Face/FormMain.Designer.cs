@@ -81,11 +81,11 @@ namespace Cyribex.Face
             this.btnEmployeeSaleMx = new System.Windows.Forms.ToolStripButton();
             this.btnExpense = new System.Windows.Forms.ToolStripButton();
             this.btnBirthdayWake = new System.Windows.Forms.ToolStripButton();
-            this.btnWorkAttendanc = new System.Windows.Forms.ToolStripButton();
+            this.btnWorkAttendance = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.btnSendSMS = new System.Windows.Forms.ToolStripButton();
             this.btnChangeMainImage = new System.Windows.Forms.ToolStripButton();
-            this.btnUdiskBakup = new System.Windows.Forms.ToolStripButton();
+            this.btnUdiskBackup = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.mdiManager1 = new Cyribex.MdiFormLibrary.MdiManager();
@@ -538,11 +538,11 @@ namespace Cyribex.Face
             this.btnEmployeeSaleMx,
             this.btnExpense,
             this.btnBirthdayWake,
-            this.btnWorkAttendanc,
+            this.btnWorkAttendance,
             this.toolStripSeparator4,
             this.btnSendSMS,
             this.btnChangeMainImage,
-            this.btnUdiskBakup,
+            this.btnUdiskBackup,
             this.toolStripSeparator2});
             this.toolStrip1.Location = new System.Drawing.Point(0, 32);
             this.toolStrip1.Name = "toolStrip1";
@@ -674,16 +674,16 @@ namespace Cyribex.Face
             this.btnBirthdayWake.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.btnBirthdayWake.Click += new System.EventHandler(this.buttonBirthdayWake_Click);
             // 
-            // btnWorkAttendanc
+            // btnWorkAttendance
             // 
-            this.btnWorkAttendanc.Image = global::Cyribex.Properties.Resources.clock;
-            this.btnWorkAttendanc.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.btnWorkAttendanc.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnWorkAttendanc.Name = "btnWorkAttendanc";
-            this.btnWorkAttendanc.Size = new System.Drawing.Size(57, 49);
-            this.btnWorkAttendanc.Text = "员工考勤";
-            this.btnWorkAttendanc.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.btnWorkAttendanc.Click += new System.EventHandler(this.btnWorkAttendanc_Click);
+            this.btnWorkAttendance.Image = global::Cyribex.Properties.Resources.clock;
+            this.btnWorkAttendance.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.btnWorkAttendance.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnWorkAttendance.Name = "btnWorkAttendance";
+            this.btnWorkAttendance.Size = new System.Drawing.Size(57, 49);
+            this.btnWorkAttendance.Text = "员工考勤";
+            this.btnWorkAttendance.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.btnWorkAttendance.Click += new System.EventHandler(this.btnWorkAttendance_Click);
             // 
             // toolStripSeparator4
             // 
@@ -712,16 +712,16 @@ namespace Cyribex.Face
             this.btnChangeMainImage.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.btnChangeMainImage.Click += new System.EventHandler(this.btnChangeMainImage_Click);
             // 
-            // btnUdiskBakup
+            // btnUdiskBackup
             // 
-            this.btnUdiskBakup.Image = global::Cyribex.Properties.Resources.USB;
-            this.btnUdiskBakup.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.btnUdiskBakup.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnUdiskBakup.Name = "btnUdiskBakup";
-            this.btnUdiskBakup.Size = new System.Drawing.Size(63, 49);
-            this.btnUdiskBakup.Text = " U盘备份 ";
-            this.btnUdiskBakup.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.btnUdiskBakup.Click += new System.EventHandler(this.btnUdiskBakup_Click);
+            this.btnUdiskBackup.Image = global::Cyribex.Properties.Resources.USB;
+            this.btnUdiskBackup.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.btnUdiskBackup.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnUdiskBackup.Name = "btnUdiskBackup";
+            this.btnUdiskBackup.Size = new System.Drawing.Size(63, 49);
+            this.btnUdiskBackup.Text = " U盘备份 ";
+            this.btnUdiskBackup.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.btnUdiskBackup.Click += new System.EventHandler(this.btnUdiskBackup_Click);
             // 
             // toolStripSeparator2
             // 
@@ -828,8 +828,8 @@ namespace Cyribex.Face
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripMenuItem 考勤明细ToolStripMenuItem;
         private System.Windows.Forms.ToolStripButton btnBusinessManage;
-        private System.Windows.Forms.ToolStripButton btnUdiskBakup;
-        private System.Windows.Forms.ToolStripButton btnWorkAttendanc;
+        private System.Windows.Forms.ToolStripButton btnUdiskBackup;
+        private System.Windows.Forms.ToolStripButton btnWorkAttendance;
         private System.Windows.Forms.ToolStripButton btnSendSMS;
         private System.Windows.Forms.ToolStripButton btnFAQ;
         private Cyribex.ComponentLibrary.LoadingCircle loadingCircle1;

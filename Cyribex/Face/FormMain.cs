@@ -189,7 +189,7 @@ namespace Cyribex.Face
             {
                 数据恢复ToolStripMenuItem.Visible = false;
                 数据备份ToolStripMenuItem.Visible = false;
-                btnUdiskBakup.Visible = false;
+                btnUdiskBackup.Visible = false;
                 数据清除ToolStripMenuItem.Visible = false;
             }
 
@@ -251,9 +251,9 @@ namespace Cyribex.Face
         }
         private void 提成设置ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            FormDeductView depductSet = new FormDeductView();
-            depductSet.RefreshDataEvent += new EventHandler(RefreshBusinessData);
-            depductSet.ShowDialog();
+            FormDeductView deductSet = new FormDeductView();
+            deductSet.RefreshDataEvent += new EventHandler(RefreshBusinessData);
+            deductSet.ShowDialog();
         }
         #endregion
 
@@ -397,7 +397,7 @@ namespace Cyribex.Face
              this.mdiManager1.AddForm(businessManage);
         }
 
-        private void btnWorkAttendanc_Click(object sender, EventArgs e)
+        private void btnWorkAttendance_Click(object sender, EventArgs e)
         {
             FormWorkOrderSelect workOrderSelect = new FormWorkOrderSelect();
             DialogResult result = workOrderSelect.ShowDialog();
@@ -415,7 +415,7 @@ namespace Cyribex.Face
         /// A new worker is built for every backup click, so handlers are never attached twice to
         /// the same worker.
         /// </summary>
-        private void CreatWorker()
+        private void CreateWorker()
         {
             this.worker = new System.ComponentModel.BackgroundWorker();
             this.worker.WorkerReportsProgress = true;
@@ -442,9 +442,9 @@ namespace Cyribex.Face
             }
         }
 
-        private void btnUdiskBakup_Click(object sender, EventArgs e)
+        private void btnUdiskBackup_Click(object sender, EventArgs e)
         {
-            CreatWorker();
+            CreateWorker();
             // The spinner is shown before the worker starts, so it is visible for the whole
             // backup.
             loadingCircle1.Active = true;

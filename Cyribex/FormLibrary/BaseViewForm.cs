@@ -108,7 +108,7 @@ namespace Cyribex.FormLibrary
             this.treeQueryControl1.AllowQueryDate = false;
             this.treeQueryControl1.AllowTreeList = false;
             this.treeQueryControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.treeQueryControl1.IsDisplayTotel = false;
+            this.treeQueryControl1.IsDisplayTotal = false;
             this.treeQueryControl1.Location = new System.Drawing.Point(0, 0);
             this.treeQueryControl1.Name = "treeQueryControl1";
             this.treeQueryControl1.SalonName = false;

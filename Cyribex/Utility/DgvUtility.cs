@@ -78,41 +78,41 @@ namespace Cyribex.Utility
             XmlNodeList colNodes = doc.DocumentElement.SelectNodes("Column");
             foreach (XmlNode colNode in colNodes)
             {
-                DataGridViewColumn columnType;
+                DataGridViewColumn column;
                 // Unknown or misspelled type names become text-box columns.
                 switch (colNode.Attributes["ColumnType"].Value)
                 {
                     case "System.Windows.Forms.DataGridViewButtonColumn":
-                        columnType = new DataGridViewButtonColumn();
+                        column = new DataGridViewButtonColumn();
                         break;
                     case "System.Windows.Forms.DataGridViewCheckBoxColumn":
-                        columnType = new DataGridViewCheckBoxColumn();
+                        column = new DataGridViewCheckBoxColumn();
                         break;
                     case "System.Windows.Forms.DataGridViewComboBoxColumn":
-                        columnType = new DataGridViewComboBoxColumn();
+                        column = new DataGridViewComboBoxColumn();
                         break;
                     case "System.Windows.Forms.DataGridViewImageColumn":
-                        columnType = new DataGridViewImageColumn();
+                        column = new DataGridViewImageColumn();
                         break;
                     case "System.Windows.Forms.DataGridViewLinkColumn":
-                        columnType = new DataGridViewLinkColumn();
+                        column = new DataGridViewLinkColumn();
                         break;
                     default:
-                        columnType = new DataGridViewTextBoxColumn();
+                        column = new DataGridViewTextBoxColumn();
                         break;
 
                 }
 
-                columnType.Name = colNode.Attributes["Name"].Value;
-                columnType.HeaderText = colNode.Attributes["HeaderText"].Value;
-                columnType.DataPropertyName = colNode.Attributes["DataPropertyName"].Value;
-                columnType.DefaultCellStyle.Format = colNode.Attributes["Format"].Value;
-                columnType.DisplayIndex = int.Parse(colNode.Attributes["DisplayIndex"].Value);
-                columnType.Width = int.Parse(colNode.Attributes["Width"].Value);
-                columnType.ReadOnly = bool.Parse(colNode.Attributes["ReadOnly"].Value);
-                columnType.Visible = bool.Parse(colNode.Attributes["Visible"].Value);
+                column.Name = colNode.Attributes["Name"].Value;
+                column.HeaderText = colNode.Attributes["HeaderText"].Value;
+                column.DataPropertyName = colNode.Attributes["DataPropertyName"].Value;
+                column.DefaultCellStyle.Format = colNode.Attributes["Format"].Value;
+                column.DisplayIndex = int.Parse(colNode.Attributes["DisplayIndex"].Value);
+                column.Width = int.Parse(colNode.Attributes["Width"].Value);
+                column.ReadOnly = bool.Parse(colNode.Attributes["ReadOnly"].Value);
+                column.Visible = bool.Parse(colNode.Attributes["Visible"].Value);
 
-                grid.Columns.Add(columnType);
+                grid.Columns.Add(column);
             }
 
         }
@@ -132,11 +132,11 @@ namespace Cyribex.Utility
                     parentGrid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
                     break;
                 case "列编辑器":
-                    Cyribex.FormLibrary.FormSetColumn f0 = new Cyribex.FormLibrary.FormSetColumn();
-                    if (f0.ShowDialog((IWin32Window)null) == DialogResult.OK)
+                    Cyribex.FormLibrary.FormSetColumn form = new Cyribex.FormLibrary.FormSetColumn();
+                    if (form.ShowDialog(null) == DialogResult.OK)
                     {
                     }
-                    f0.Dispose();
+                    form.Dispose();
 
                     break;
             }

@@ -101,7 +101,7 @@ namespace Cyribex.Tests
             {
                 Func<string, bool> available = name => ((ToolStripItem)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Available;
                 return main.Text.Substring(main.Text.IndexOf('(')) + " 数据备份=" + available("数据备份ToolStripMenuItem") + " 数据恢复=" + available("数据恢复ToolStripMenuItem")
-                    + " U盘备份=" + available("btnUdiskBakup") + " 数据清除=" + available("数据清除ToolStripMenuItem");
+                    + " U盘备份=" + available("btnUdiskBackup") + " 数据清除=" + available("数据清除ToolStripMenuItem");
             }
         }
     }

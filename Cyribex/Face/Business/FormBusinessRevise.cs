@@ -117,9 +117,9 @@ namespace Cyribex.Face.Business
                 // check below is skipped. Example: 100 spare + 20 stored − 80 services − 50
                 // products = −10, which triggers the prompt.
                 decimal? spareMoney = payInfo.SpareMoney + payInfo.CardStore;
-                decimal? checkZ = spareMoney - payInfo.TechnicSaleTotal;
-                decimal? checkP = checkZ - payInfo.ProductSaleTotal;
-                if (checkP < 0 && checkP != null)
+                decimal? leftAfterTechnic = spareMoney - payInfo.TechnicSaleTotal;
+                decimal? leftAfterProduct = leftAfterTechnic - payInfo.ProductSaleTotal;
+                if (leftAfterProduct < 0 && leftAfterProduct != null)
                 {
                     // Only a stored-value card asks about a short balance; other card types
                     // continue without a prompt.
@@ -142,9 +142,9 @@ namespace Cyribex.Face.Business
                     // cancelling writes nothing and leaves this form open.
                     CheckInfo checkInfo = this.SetCheckInfo(payInfo);
                     //设置业务逻辑层
-                    BLL.Business cj = new BLL.Business();
+                    BLL.Business bll = new BLL.Business();
                     //添加单据及其库存变化，修改顾客信息及积分等
-                    cj.Revise(reviseInfo, checkInfo);
+                    bll.Revise(reviseInfo, checkInfo);
                     // Raised only when a subscriber exists; the form closes either way once the
                     // revision is saved.
                     if (BusinessRefreshEvent != null)
@@ -296,9 +296,9 @@ namespace Cyribex.Face.Business
             // Must run first: it fills the labels and the bill that every later step reads.
             Model.Business model = this.BusinessShow();
             this.CustomerShow(model.CustomerID);
-            Customer_Card mo = this.CustomerCardShow(model.CardSN);
+            Customer_Card customerCard = this.CustomerCardShow(model.CardSN);
             // Accepts null when the bill has no card.
-            CardInfoShow(mo);
+            CardInfoShow(customerCard);
             //项目
             CustomerCardTechnicShow(model.CardSN);
             //个券信息
@@ -317,8 +317,8 @@ namespace Cyribex.Face.Business
         /// <returns>Business.</returns>
         private Model.Business BusinessShow()
         {
-            BLL.Business cj = new BLL.Business();
-            Model.Business model = cj.GetModel(this.businessID);
+            BLL.Business bll = new BLL.Business();
+            Model.Business model = bll.GetModel(this.businessID);
             //显示欲修改单据
             this.lblBusinessID.Text = model.BusinessID.ToString();
             //显示手牌号
@@ -355,8 +355,8 @@ namespace Cyribex.Face.Business
             // With no customer on the bill the customer panel keeps its designer state.
             if (CustomerID != string.Empty)
             {
-                BLL.Customer cj = new BLL.Customer();
-                var model = cj.GetModel(CustomerID);
+                BLL.Customer bll = new BLL.Customer();
+                var model = bll.GetModel(CustomerID);
                 this.lblCustomerID.Text = model.CustomerID;
                 this.lblCustomerName.Text = model.CustomerName;
                 this.lblCustomerSex.Text = model.CustomerSex;
@@ -382,8 +382,8 @@ namespace Cyribex.Face.Business
             // Returns null when the bill has no card, and callers must allow for it.
             if (CardSN != string.Empty)
             {
-                BLL.Customer cj = new BLL.Customer();
-                model = cj.GetModelCustomer_Card(CardSN);
+                BLL.Customer bll = new BLL.Customer();
+                model = bll.GetModelCustomer_Card(CardSN);
                 lblCardTechnicAutoID.Text = model.AutoID.ToString();
                 lblCardGuid.Text = model.CardGuid;
                 lblCardSN.Text = model.CardSN;
@@ -400,13 +400,13 @@ namespace Cyribex.Face.Business
         /// <summary>
         /// 卡卡包含项目显示.
         /// </summary>
-        /// <param name="mo">会员卡信息.</param>
-        protected void CardInfoShow(Customer_Card mo)
+        /// <param name="customerCard">会员卡信息.</param>
+        protected void CardInfoShow(Customer_Card customerCard)
         {
-            if (mo != null)
+            if (customerCard != null)
             {
                 BLL.Card bllCard = new BLL.Card();
-                Card cardModel = bllCard.GetModel(mo.CardGuid);
+                Card cardModel = bllCard.GetModel(customerCard.CardGuid);
                 lblCardGuid.Text = cardModel.IGuid;
                 lblFund.Text = cardModel.Fund.ToString();
                 lblCardPrice.Text = string.Format("{0:F}", cardModel.Price);
@@ -461,8 +461,8 @@ namespace Cyribex.Face.Business
         /// <param name="BusinessGuid">单据标识.</param>
         private void CardMxShow(string BusinessGuid)
         {
-            BLL.Business cj = new BLL.Business();
-            var listModel = cj.GetCardMx("BusinessGuid='" + EscapeSql(BusinessGuid) + "'");
+            BLL.Business bll = new BLL.Business();
+            var listModel = bll.GetCardMx("BusinessGuid='" + EscapeSql(BusinessGuid) + "'");
             foreach (Business_Card modelD in listModel)
             {
                 // Card, service and product lines all share the Business_List table and are told
@@ -480,9 +480,9 @@ namespace Cyribex.Face.Business
                 // One card lookup per card line; the card Guid and password are needed by
                 // GetNewCard.
                 BLL.Customer bllCard = new BLL.Customer();
-                var mo = bllCard.GetModelCustomer_Card(modelD.CardSN);
-                r["IGuid"] = mo.CardGuid;
-                r["CardPassword"] = mo.CardPassword;
+                var customerCard = bllCard.GetModelCustomer_Card(modelD.CardSN);
+                r["IGuid"] = customerCard.CardGuid;
+                r["CardPassword"] = customerCard.CardPassword;
                 this.ds.Tables["Business_List"].Rows.Add(r);
             }
 
@@ -496,8 +496,8 @@ namespace Cyribex.Face.Business
         /// <param name="model">单据.</param>
         private void TechnicMxShow(Model.Business model)
         {
-            BLL.Business cj = new BLL.Business();
-            var listModel = cj.GetTechnicMx("BusinessGuid='" + EscapeSql(model.BusinessGuid) + "'");
+            BLL.Business bll = new BLL.Business();
+            var listModel = bll.GetTechnicMx("BusinessGuid='" + EscapeSql(model.BusinessGuid) + "'");
             foreach (Business_Technic modelD in listModel)
             {
                 DataRow r = this.ds.Tables["Business_List"].NewRow();
@@ -528,8 +528,8 @@ namespace Cyribex.Face.Business
         /// <param name="BusinessGuid">单据标识.</param>
         private void ProductMxShow(string BusinessGuid)
         {
-            BLL.Business cj = new BLL.Business();
-            var listModel = cj.GetProductMx("BusinessGuid='" + EscapeSql(BusinessGuid) + "'");
+            BLL.Business bll = new BLL.Business();
+            var listModel = bll.GetProductMx("BusinessGuid='" + EscapeSql(BusinessGuid) + "'");
             foreach (Business_Product modelD in listModel)
             {
                 DataRow r = this.ds.Tables["Business_List"].NewRow();

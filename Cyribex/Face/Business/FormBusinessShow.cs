@@ -459,15 +459,15 @@ namespace Cyribex.Face.Business
         /// <summary>
         /// 卡片详细资料
         /// </summary>
-        protected void CardInfoShow(Customer_Card mo)
+        protected void CardInfoShow(Customer_Card customerCard)
         {
             // Null means the bill has no card, so the card price and discount labels keep their
             // designer values.
-            if (mo != null)
+            if (customerCard != null)
             {
                 Cyribex.BLL.Card bll = new Cyribex.BLL.Card();
 
-                Cyribex.Model.Card model = bll.GetModel(mo.CardGuid);
+                Cyribex.Model.Card model = bll.GetModel(customerCard.CardGuid);
 
                 lblCardGuid.Text = model.IGuid;
                 lblFund.Text = model.Fund.ToString();

@@ -394,7 +394,7 @@ namespace Cyribex.Face.SysManage
 
         private void btnDataTo_Click(object sender, EventArgs e)
         {
-            CreatWorker();
+            CreateWorker();
             // The button stays disabled until RunWorkerCompleted, so a second import cannot start
             // while the tran field still belongs to the first.
             btnDataTo.Enabled = false;
@@ -406,7 +406,7 @@ namespace Cyribex.Face.SysManage
         /// <summary>
         /// 后台作业
         /// </summary>
-        private void CreatWorker()
+        private void CreateWorker()
         {
             // A new worker on every click, each with its own handlers.
             worker = new BackgroundWorker();

@@ -238,7 +238,7 @@ namespace Cyribex.Face.BaseInfo.Card
             this.treeQueryControl1.AllowTreeList = false;
             this.treeQueryControl1.DefaultCondition = ((System.Collections.Generic.List<Cyribex.Common.SqlCondition>)(resources.GetObject("treeQueryControl1.DefaultCondition")));
             this.treeQueryControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.treeQueryControl1.IsDisplayTotel = false;
+            this.treeQueryControl1.IsDisplayTotal = false;
             this.treeQueryControl1.Location = new System.Drawing.Point(0, 0);
             this.treeQueryControl1.Name = "treeQueryControl1";
             this.treeQueryControl1.SalonName = false;

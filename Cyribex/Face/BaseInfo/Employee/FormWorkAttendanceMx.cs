@@ -64,7 +64,7 @@ namespace Cyribex.Face.BaseInfo.Employee
             this.treeQueryControl1.QueryFieldIndex = 2;
             this.treeQueryControl1.SelectDataName = "WorkAttendance";
             this.treeQueryControl1.XmlFileName = "WorkAttendanceList.xml";
-            this.treeQueryControl1.IsDisplayTotel = false;
+            this.treeQueryControl1.IsDisplayTotal = false;
             this.treeQueryControl1.SalonName = true;
             this.treeQueryControl1.Size = new System.Drawing.Size(900, 475);
             this.treeQueryControl1.TabIndex = 1;
