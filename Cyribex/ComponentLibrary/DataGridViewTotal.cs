@@ -255,7 +255,6 @@ namespace Cyribex.ComponentLibrary
                         sumRowHeaderLabel.Visible = false;
                     }
 
-                    int index = 0;
                     Rectangle oldBounds;
                     Label tempBox;
                     foreach (DataGridViewColumn dgc in this.Columns)
@@ -273,7 +272,7 @@ namespace Cyribex.ComponentLibrary
                             {
                                 //调整坐标
                                 int sumBoxX = sumX - HorizontalScrollingOffset;
-                                int sumBoxWidth = dgc.Width + (index == 0 ? 0 : 0);
+                                int sumBoxWidth = dgc.Width;
                                 // A column scrolled partly under the row header is clipped. For
                                 // example, sumBoxX 5 with header width 20 loses 15 pixels of width
                                 // and starts at x = 20.
@@ -314,7 +313,7 @@ namespace Cyribex.ComponentLibrary
 
                                 // The position only advances past visible columns, because hidden
                                 // ones are skipped in the else branch.
-                                sumX = sumX + dgc.Width + (index == 0 ? 0 : 0);
+                                sumX = sumX + dgc.Width;
 
 
 
@@ -326,7 +325,6 @@ namespace Cyribex.ComponentLibrary
                                 }
                             }
                         }
-                        index++;
                     }
                 }
                 finally

@@ -42,7 +42,7 @@ namespace Cyribex.ControlLibrary
         private bool allowQueryDate = true;
         private bool allowTreeList = true;
         private bool isDisplayTotal = true;
-        private string dataFieldName = "BusinessDate";
+        private string dateFieldName = "BusinessDate";
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ImageList imageList1;
@@ -184,10 +184,10 @@ namespace Cyribex.ControlLibrary
         /// 查询日期字段名称
         /// </summary>
         [Browsable(true), Category("自定义"), Description("日期字段名称"), DefaultValue("BusinessDate")]
-        public string DataFieldName
+        public string DateFieldName
         {
-            get { return dataFieldName; }
-            set { dataFieldName = value; }
+            get { return dateFieldName; }
+            set { dateFieldName = value; }
         }
         [Browsable(true), Category("自定义"), Description("是否包含SalonName字段"), DefaultValue(false)]
         public bool SalonName
@@ -316,7 +316,7 @@ namespace Cyribex.ControlLibrary
             {
                 // Both bounds come back as date strings and are parsed again here, so neither
                 // bound has a time part.
-                sqlCondList.Add(new SqlCondition(SqlCompareOper.Between, DataFieldName, new DateTime[2] { DateTime.Parse(this.GetStartDate()), DateTime.Parse(this.GetEndDate()) }, "AND"));
+                sqlCondList.Add(new SqlCondition(SqlCompareOper.Between, DateFieldName, new DateTime[2] { DateTime.Parse(this.GetStartDate()), DateTime.Parse(this.GetEndDate()) }, "AND"));
             }
             // Applied only when the SalonName property is on. A null result means no restriction,
             // either outside Net mode or for a manager.
@@ -342,10 +342,10 @@ namespace Cyribex.ControlLibrary
         /// <param name="where">条件</param>
         public void BindingData(string where)
         {
-            Query Mir = new Query();
+            Query query = new Query();
             // The select list comes from the grid's columns, so the grid layout decides which
             // fields are fetched. OrderName sets the sort.
-            bindingSourceDefault.DataSource = Mir.SelectData(SelectDataPropertyName(), selectDataName, where, OrderName);
+            bindingSourceDefault.DataSource = query.SelectData(SelectDataPropertyName(), selectDataName, where, OrderName);
             grdDefault.DataSource = bindingSourceDefault;
             // Mono raises no RowsAdded for rows a rebinding brings, so the totals are counted here.
             grdDefault.CalcSum();
@@ -513,7 +513,7 @@ namespace Cyribex.ControlLibrary
                 {
                     // The data source must be a DataTable here. Groups come from the GroupName
                     // column of every loaded row.
-                    ArrayList arr = NoteGroup(bindingSourceDefault.DataSource as DataTable, GroupName);
+                    ArrayList arr = NodeGroup(bindingSourceDefault.DataSource as DataTable, GroupName);
                     for (int i = 0; i < arr.Count; i++)
                     {
                         tvn.Nodes.Add(arr[i].ToString());
@@ -673,13 +673,13 @@ namespace Cyribex.ControlLibrary
         /// <param name="dt"></param>
         /// <param name="GroupField"></param>
         /// <returns></returns>
-        private ArrayList NoteGroup(DataTable dt, string GroupField)
+        private ArrayList NodeGroup(DataTable dt, string GroupField)
         {
             ArrayList arr = new ArrayList();
-            bool boo = false;//设置内部标志
+            bool found = false;//设置内部标志
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                boo = false; //每次循环都把标志还原成默认值
+                found = false; //每次循环都把标志还原成默认值
                 // DBNull turns into an empty string, so rows without a group share one node with
                 // empty text.
                 string note = dt.Rows[i][GroupName].ToString();
@@ -688,11 +688,11 @@ namespace Cyribex.ControlLibrary
                 {
                     if (arr[j].ToString() == note)
                     {
-                        boo = true;
+                        found = true;
                         break;
                     }
                 }
-                if (!boo)
+                if (!found)
                 {
                     arr.Add(note);
                 }
@@ -700,7 +700,7 @@ namespace Cyribex.ControlLibrary
             return arr;
         }
 
-        private void RefreshTreeNote()
+        private void RefreshTreeNode()
         {
             if (allowTreeList)
             {
@@ -754,7 +754,7 @@ namespace Cyribex.ControlLibrary
             { sqlCondList.Add(new SqlCondition(GetCompare(), cboField.ComboBox.SelectedValue.ToString(), queryValue, "AND")); }
             if (cboDate.Text != "全部" && AllowQueryDate)
             {
-                sqlCondList.Add(new SqlCondition(SqlCompareOper.Between, DataFieldName, new DateTime[2] { DateTime.Parse(this.GetStartDate()), DateTime.Parse(this.GetEndDate()) }, "AND"));
+                sqlCondList.Add(new SqlCondition(SqlCompareOper.Between, DateFieldName, new DateTime[2] { DateTime.Parse(this.GetStartDate()), DateTime.Parse(this.GetEndDate()) }, "AND"));
             }
             if (SalonName && SelectSalonName() != null)
             {
@@ -767,12 +767,12 @@ namespace Cyribex.ControlLibrary
                     sqlCondList.Add(item);
                 }
             }
-            string Where = sqlCondList.BuildCondition();
+            string where = sqlCondList.BuildCondition();
             // Rebinding replaces the rows, so the tree is rebuilt afterwards to match the new
             // groups.
-            BindingData(Where);
+            BindingData(where);
             //刷新树形节点
-            RefreshTreeNote();
+            RefreshTreeNode();
             // A search that finds no rows raises no RowsAdded, so the count is shown here.
             grdDefault_RowsAdded(grdDefault, null);
         }

@@ -829,7 +829,7 @@ namespace Cyribex.MdiFormLibrary
 			this.ctxMenu.MenuItems.Add(mi);		
 		}
 
-		private void ReMoveTabForm(int formId)
+		private void RemoveTabForm(int formId)
 		{
 			for (int i = 0; i < m_TabForms.Count; i++)
 			{
@@ -901,7 +901,7 @@ namespace Cyribex.MdiFormLibrary
 			if (activeTab > -1)
 			{
 				int actFormId = m_TabForms[activeTab].FormId;
-				ReMoveTabForm(actFormId);
+				RemoveTabForm(actFormId);
 				RemoveMdiListAt(actFormId);
 				SetButtonLocation();
 			}			

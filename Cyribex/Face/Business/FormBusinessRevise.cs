@@ -427,9 +427,9 @@ namespace Cyribex.Face.Business
                 return;
             }
 
-            BLL.Query cq = new BLL.Query();
+            BLL.Query query = new BLL.Query();
             // The card number is quoted into the filter, so its single quotes are doubled first.
-            DataTable dt = cq.GetList("CardSN = '" + EscapeSql(CardSN) + "'", "顾客卡片包含项目列表");
+            DataTable dt = query.GetList("CardSN = '" + EscapeSql(CardSN) + "'", "顾客卡片包含项目列表");
             if (dt.Rows.Count > 0)
             {
                 splitCustomer.Panel1Collapsed = false;
@@ -553,10 +553,10 @@ namespace Cyribex.Face.Business
         /// <param name="BusinessGuid">单据标识.</param>
         private void DeductMxShow(string BusinessGuid)
         {
-            BLL.Query cq = new BLL.Query();
+            BLL.Query query = new BLL.Query();
             // Staff lines come from the DeductMx list filtered on the bill's Guid and are joined
             // to sale lines through Business_ListGuid.
-            DataTable dt = cq.SelectData("*", "DeductMx", "Business.BusinessGuid='" + EscapeSql(BusinessGuid) + "'", "");
+            DataTable dt = query.SelectData("*", "DeductMx", "Business.BusinessGuid='" + EscapeSql(BusinessGuid) + "'", "");
             foreach (DataRow d in dt.Rows)
             {
                 DataRow r = this.ds.Tables["Business_List_Deduct"].NewRow();
