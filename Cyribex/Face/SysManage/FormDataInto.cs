@@ -36,12 +36,10 @@ namespace Cyribex.Face.SysManage
 
         private string GetConnectionString()
         {
-            string connectionString = "";
             // The Jet 4.0 provider is 32-bit only, so the process must run as 32-bit to open the
             // file. Data Source is read from the text box on every call, so preview and import
             // follow any edit to the path.
-            connectionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=<DATABASE_PASSWORD>;Data Source=" + txtDataTo.Text;
-            return connectionString;
+            return @"Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=<DATABASE_PASSWORD>;Data Source=" + txtDataTo.Text;
         }
 
         private void btnTo_Click(object sender, EventArgs e)
@@ -1006,8 +1004,8 @@ namespace Cyribex.Face.SysManage
                         Customer_Add(model);
                     }
                     worker.ReportProgress(80, "Working...");
-                    List<Customer_Card> ls = GetCustomer_CardList("");
-                    foreach (Customer_Card model in ls)
+                    List<Customer_Card> lCustomerCard = GetCustomer_CardList("");
+                    foreach (Customer_Card model in lCustomerCard)
                     {
                         Customer_Card_Add(model);
                     }
@@ -1104,7 +1102,7 @@ namespace Cyribex.Face.SysManage
             // before any update, and each update matches on the old number, so each listed card is
             // prefixed once per run. Running it again adds another A: 1001 becomes A1001, then
             // AA1001.
-            List<Customer_Card> ls = GetCustomer_CardList("");
+            List<Customer_Card> lCustomerCard = GetCustomer_CardList("");
             using (OleDbConnection conn = new OleDbConnection(GetConnectionString()))
             {
                 conn.Open();
@@ -1116,7 +1114,7 @@ namespace Cyribex.Face.SysManage
                 cmd.Transaction = tran;
                 try
                 {
-                    foreach (Customer_Card model in ls)
+                    foreach (Customer_Card model in lCustomerCard)
                     {
                         string strSql = "Update 资料_会员 Set 会员卡号 = 'A' + 会员卡号 Where 会员卡号=? ";
                         cmd.CommandText = strSql;

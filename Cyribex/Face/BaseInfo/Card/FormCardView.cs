@@ -370,16 +370,16 @@ namespace Cyribex.Face.BaseInfo.Card
         void BuildRelations(string where)
         {
             Cyribex.BLL.Query query = new Query();
-            DataTable dtTemp = query.SelectData("*", "Card", where, "");
-            ds.Tables.Add(dtTemp);
+            DataTable dtCard = query.SelectData("*", "Card", where, "");
+            ds.Tables.Add(dtCard);
             // Indexes 0 and 1 assume the DataSet was empty, so this method is run once per form.
             ds.Tables[0].TableName = "Card";
 
-            DataTable dtS = query.SelectData("*", "Card_Technic", "", "");
+            DataTable dtCardTechnic = query.SelectData("*", "Card_Technic", "", "");
             // Total is computed by the DataTable and is never stored or saved by this form: 3 uses
             // at 50.00 give 150.00. If either input is DBNull, Total is DBNull too.
-            dtS.Columns.Add("Total", typeof(decimal), "TechnicNum * AveragePrice");
-            ds.Tables.Add(dtS);
+            dtCardTechnic.Columns.Add("Total", typeof(decimal), "TechnicNum * AveragePrice");
+            ds.Tables.Add(dtCardTechnic);
             ds.Tables[1].TableName = "Card_Technic";
 
             // The relation is created without constraints. Card is loaded with a filter but
