@@ -45,9 +45,9 @@ namespace Cyribex.BLL
 		/// <summary>
         /// 更新表 通用方法
 		/// </summary>
-        public void UpdataTable(DataTable dt)
+        public void UpdateTable(DataTable dt)
 		{
-            dal.UpdataTable(dt);
+            dal.UpdateTable(dt);
 		}
 
 		#endregion  BasicMethod

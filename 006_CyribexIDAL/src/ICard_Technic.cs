@@ -28,7 +28,7 @@ namespace Cyribex.IDAL
         /// <summary>
         /// 保存修改过的数据表
         /// </summary>
-        void UpdataTable(DataTable dt);
+        void UpdateTable(DataTable dt);
         #endregion  成员方法
     }
 }

@@ -46,11 +46,11 @@ namespace Cyribex.Tests
             dt.Columns.Add("Total", typeof(decimal), "TechnicNum*AveragePrice");
             dt.Rows[0]["TechnicNum"] = 12m;
             dt.Rows.Add("a2", "g1", "tg2", "T2", "烫发", 5m, 100m, "");
-            bll.UpdataTable(dt);
+            bll.UpdateTable(dt);
             Assert.Equal(2, new Query().Count("Card_Technic", "CardGuid='g1'"));
             Assert.Equal(12m, new Query().SelectData("TechnicNum", "Card_Technic", "AutoGuid='a1'", "").Rows[0][0]);
             dt.Rows[0].Delete();
-            bll.UpdataTable(dt);
+            bll.UpdateTable(dt);
             Assert.False(bll.Exists("a1"));
             bll.Delete("g1");
             Assert.False(bll.Exists("a2"));

@@ -112,7 +112,7 @@ namespace Cyribex.DBUtility.AccessHelper
         /// <summary>
         /// 把数据表中新增、修改、删除的行按查询语句写回数据库
         /// </summary>
-        public static void UpdataTable(DataTable dt, string SQLString)
+        public static void UpdateTable(DataTable dt, string SQLString)
         {
             using (OleDbConnection connection = new OleDbConnection(connectionString))
             {

@@ -539,8 +539,8 @@ namespace Cyribex.Face.BaseInfo.Card
             this.bindingSourceCard_Technic.EndEdit();
 
             Cyribex.BLL.Card_Technic bll_Card_Technic = new Cyribex.BLL.Card_Technic();
-            bll_Card_Technic.UpdataTable(ds.Tables["Card_Technic"]);
-            // Rows are marked unchanged only after UpdataTable returns. If it throws, the pending
+            bll_Card_Technic.UpdateTable(ds.Tables["Card_Technic"]);
+            // Rows are marked unchanged only after UpdateTable returns. If it throws, the pending
             // changes stay in the table.
             ds.Tables["Card_Technic"].AcceptChanges();
 

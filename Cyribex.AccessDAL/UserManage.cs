@@ -19,7 +19,7 @@ namespace Cyribex.AccessDAL
 		/// <summary>
 		/// 转义SQL字符串中的单引号
 		/// </summary>
-		private static string SqlText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
@@ -32,7 +32,7 @@ namespace Cyribex.AccessDAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from UserManage");
 			// The quoted user name carries one trailing space inside the literal.
-			strSql.Append(" where UserName='"+SqlText(UserName)+"'");
+			strSql.Append(" where UserName='"+SafeSql(UserName)+"'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			if ((object.Equals(obj, null)) || (object.Equals(obj, System.DBNull.Value)))
@@ -65,22 +65,22 @@ namespace Cyribex.AccessDAL
             if (model.UserName != null)
             {
                 strSql1.Append("UserName,");
-                strSql2.Append("'" + SqlText(model.UserName) + "',");
+                strSql2.Append("'" + SafeSql(model.UserName) + "',");
             }
             if (model.UserPassword != null)
             {
                 strSql1.Append("UserPassword,");
-                strSql2.Append("'" + SqlText(model.UserPassword) + "',");
+                strSql2.Append("'" + SafeSql(model.UserPassword) + "',");
             }
             if (model.UserRemark != null)
             {
                 strSql1.Append("UserRemark,");
-                strSql2.Append("'" + SqlText(model.UserRemark) + "',");
+                strSql2.Append("'" + SafeSql(model.UserRemark) + "',");
             }
             if (model.UserRights != null)
             {
                 strSql1.Append("UserRights,");
-                strSql2.Append("'" + SqlText(model.UserRights) + "',");
+                strSql2.Append("'" + SafeSql(model.UserRights) + "',");
             }
             // Manage is always written, so the column list is never empty and Remove never fails
             // here.
@@ -105,19 +105,19 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update UserManage set ");
             if (model.UserName != null)
             {
-                strSql.Append("UserName='" + SqlText(model.UserName) + "',");
+                strSql.Append("UserName='" + SafeSql(model.UserName) + "',");
             }
             if (model.UserPassword != null)
             {
-                strSql.Append("UserPassword='" + SqlText(model.UserPassword) + "',");
+                strSql.Append("UserPassword='" + SafeSql(model.UserPassword) + "',");
             }
             if (model.UserRemark != null)
             {
-                strSql.Append("UserRemark='" + SqlText(model.UserRemark) + "',");
+                strSql.Append("UserRemark='" + SafeSql(model.UserRemark) + "',");
             }
             if (model.UserRights != null)
             {
-                strSql.Append("UserRights='" + SqlText(model.UserRights) + "',");
+                strSql.Append("UserRights='" + SafeSql(model.UserRights) + "',");
             }
             // Manage is always set, so there is always a comma to strip.
             strSql.Append("Manage=" + model.Manage + ",");

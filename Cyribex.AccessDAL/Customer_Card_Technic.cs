@@ -20,7 +20,7 @@ namespace Cyribex.AccessDAL
 		/// <summary>
 		/// 转义SQL字符串中的单引号
 		/// </summary>
-		private static string SqlText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
@@ -38,27 +38,27 @@ namespace Cyribex.AccessDAL
             if (model.CardSN != null)
             {
                 strSql1.Append("CardSN,");
-                strSql2.Append("'" + SqlText(model.CardSN) + "',");
+                strSql2.Append("'" + SafeSql(model.CardSN) + "',");
             }
             if (model.CardName != null)
             {
                 strSql1.Append("CardName,");
-                strSql2.Append("'" + SqlText(model.CardName) + "',");
+                strSql2.Append("'" + SafeSql(model.CardName) + "',");
             }
             if (model.IGuid != null)
             {
                 strSql1.Append("IGuid,");
-                strSql2.Append("'" + SqlText(model.IGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.IGuid) + "',");
             }
             if (model.TechnicID != null)
             {
                 strSql1.Append("TechnicID,");
-                strSql2.Append("'" + SqlText(model.TechnicID) + "',");
+                strSql2.Append("'" + SafeSql(model.TechnicID) + "',");
             }
             if (model.TechnicName != null)
             {
                 strSql1.Append("TechnicName,");
-                strSql2.Append("'" + SqlText(model.TechnicName) + "',");
+                strSql2.Append("'" + SafeSql(model.TechnicName) + "',");
             }
             if (model.TechnicBuyNum != null)
             {
@@ -95,7 +95,7 @@ namespace Cyribex.AccessDAL
 			// Deletes every technic row on the card, since the match is on CardSN alone.
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("DELETE FROM Customer_Card_Technic ");
-			strSql.Append("Where CardSN='"+SqlText(CardSN)+"'");
+			strSql.Append("Where CardSN='"+SafeSql(CardSN)+"'");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 		

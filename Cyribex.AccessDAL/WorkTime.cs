@@ -3,7 +3,6 @@ using System.Text;
 using System.Data.OleDb;
 using Cyribex.IDAL;
 using Cyribex.DBUtility.AccessHelper;
-using System.Data.SqlClient;
 namespace Cyribex.AccessDAL
 {
 	/// <summary>
@@ -28,17 +27,17 @@ namespace Cyribex.AccessDAL
 			if (model.WorkOrder != null)
 			{
 				strSql1.Append("WorkOrder,");
-				strSql2.Append("'"+SafeText(model.WorkOrder)+"',");
+				strSql2.Append("'"+SafeSql(model.WorkOrder)+"',");
 			}
 			if (model.StartWorkTime != null)
 			{
 				strSql1.Append("StartWorkTime,");
-				strSql2.Append("'"+SafeText(model.StartWorkTime)+"',");
+				strSql2.Append("'"+SafeSql(model.StartWorkTime)+"',");
 			}
 			if (model.EndWorkTime != null)
 			{
 				strSql1.Append("EndWorkTime,");
-				strSql2.Append("'"+SafeText(model.EndWorkTime)+"',");
+				strSql2.Append("'"+SafeSql(model.EndWorkTime)+"',");
 			}
 			strSql.Append("insert into WorkTime(");
 			strSql.Append(strSql1.ToString().Remove(strSql1.Length-1));
@@ -57,15 +56,15 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update WorkTime set ");
 			if (model.WorkOrder != null)
 			{
-				strSql.Append("WorkOrder='"+SafeText(model.WorkOrder)+"',");
+				strSql.Append("WorkOrder='"+SafeSql(model.WorkOrder)+"',");
 			}
 			if (model.StartWorkTime != null)
 			{
-				strSql.Append("StartWorkTime='"+SafeText(model.StartWorkTime)+"',");
+				strSql.Append("StartWorkTime='"+SafeSql(model.StartWorkTime)+"',");
 			}
 			if (model.EndWorkTime != null)
 			{
-				strSql.Append("EndWorkTime='"+SafeText(model.EndWorkTime)+"',");
+				strSql.Append("EndWorkTime='"+SafeSql(model.EndWorkTime)+"',");
 			}
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);
@@ -87,7 +86,7 @@ namespace Cyribex.AccessDAL
 
 		#endregion  BasicMethod
 
-		private static string SafeText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}

@@ -55,12 +55,12 @@ namespace Cyribex.AccessDAL
 			if (model.SType != null)
 			{
 				strSql1.Append("SType,");
-				strSql2.Append("'"+SafeText(model.SType)+"',");
+				strSql2.Append("'"+SafeSql(model.SType)+"',");
 			}
 			if (model.SInfo != null)
 			{
 				strSql1.Append("SInfo,");
-				strSql2.Append("'"+SafeText(model.SInfo)+"',");
+				strSql2.Append("'"+SafeSql(model.SInfo)+"',");
 			}
 			strSql.Append("insert into SMSInfo(");
 			strSql.Append(strSql1.ToString().Remove(strSql1.Length-1));
@@ -79,11 +79,11 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update SMSInfo set ");
 			if (model.SType != null)
 			{
-				strSql.Append("SType='"+SafeText(model.SType)+"',");
+				strSql.Append("SType='"+SafeSql(model.SType)+"',");
 			}
 			if (model.SInfo != null)
 			{
-				strSql.Append("SInfo='"+SafeText(model.SInfo)+"',");
+				strSql.Append("SInfo='"+SafeSql(model.SInfo)+"',");
 			}
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);
@@ -104,7 +104,7 @@ namespace Cyribex.AccessDAL
 		}
 		#endregion  BasicMethod
 
-		private static string SafeText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}

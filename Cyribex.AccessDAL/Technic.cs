@@ -22,7 +22,7 @@ namespace Cyribex.AccessDAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from Technic");
-            strSql.Append(" where ID='" + SafeText(technicID) + "'");
+            strSql.Append(" where ID='" + SafeSql(technicID) + "'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
@@ -55,17 +55,17 @@ namespace Cyribex.AccessDAL
 			if (model.ID != null)
 			{
 				strSql1.Append("ID,");
-				strSql2.Append("'"+SafeText(model.ID)+"',");
+				strSql2.Append("'"+SafeSql(model.ID)+"',");
 			}
 			if (model.Name != null)
 			{
 				strSql1.Append("Name,");
-				strSql2.Append("'"+SafeText(model.Name)+"',");
+				strSql2.Append("'"+SafeSql(model.Name)+"',");
 			}
 			if (model.Jm != null)
 			{
 				strSql1.Append("Jm,");
-				strSql2.Append("'"+SafeText(model.Jm)+"',");
+				strSql2.Append("'"+SafeSql(model.Jm)+"',");
 			}
 			if (model.Price != null)
 			{
@@ -75,12 +75,12 @@ namespace Cyribex.AccessDAL
 			if (model.Type != null)
 			{
 				strSql1.Append("Type,");
-				strSql2.Append("'"+SafeText(model.Type)+"',");
+				strSql2.Append("'"+SafeSql(model.Type)+"',");
 			}
 			if (model.Remark != null)
 			{
 				strSql1.Append("Remark,");
-				strSql2.Append("'"+SafeText(model.Remark)+"',");
+				strSql2.Append("'"+SafeSql(model.Remark)+"',");
 			}
 			if (model.Nodis != null)
 			{
@@ -90,7 +90,7 @@ namespace Cyribex.AccessDAL
 			if (model.IGuid != null)
 			{
 				strSql1.Append("IGuid,");
-				strSql2.Append("'"+SafeText(model.IGuid)+"',");
+				strSql2.Append("'"+SafeSql(model.IGuid)+"',");
 			}
 			strSql.Append("insert into Technic(");
 			strSql.Append(strSql1.ToString().Remove(strSql1.Length-1));
@@ -109,15 +109,15 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update Technic set ");
 			if (model.ID != null)
 			{
-				strSql.Append("ID='"+SafeText(model.ID)+"',");
+				strSql.Append("ID='"+SafeSql(model.ID)+"',");
 			}
 			if (model.Name != null)
 			{
-				strSql.Append("Name='"+SafeText(model.Name)+"',");
+				strSql.Append("Name='"+SafeSql(model.Name)+"',");
 			}
 			if (model.Jm != null)
 			{
-				strSql.Append("Jm='"+SafeText(model.Jm)+"',");
+				strSql.Append("Jm='"+SafeSql(model.Jm)+"',");
 			}
 			if (model.Price != null)
 			{
@@ -125,11 +125,11 @@ namespace Cyribex.AccessDAL
 			}
 			if (model.Type != null)
 			{
-				strSql.Append("Type='"+SafeText(model.Type)+"',");
+				strSql.Append("Type='"+SafeSql(model.Type)+"',");
 			}
 			if (model.Remark != null)
 			{
-				strSql.Append("Remark='"+SafeText(model.Remark)+"',");
+				strSql.Append("Remark='"+SafeSql(model.Remark)+"',");
 			}
 			if (model.Nodis != null)
 			{
@@ -137,11 +137,11 @@ namespace Cyribex.AccessDAL
 			}
 			if (model.IGuid != null)
 			{
-				strSql.Append("IGuid='"+SafeText(model.IGuid)+"',");
+				strSql.Append("IGuid='"+SafeSql(model.IGuid)+"',");
 			}
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);
-            strSql.Append(" where IGuid='" + SafeText(model.IGuid) + "' ");
+            strSql.Append(" where IGuid='" + SafeSql(model.IGuid) + "' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
@@ -153,13 +153,13 @@ namespace Cyribex.AccessDAL
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from Technic ");
-            strSql.Append(" where IGuid='" + SafeText(iGuid) + "' ");
+            strSql.Append(" where IGuid='" + SafeSql(iGuid) + "' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
 		#endregion  BasicMethod
 
-		private static string SafeText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}

@@ -19,7 +19,7 @@ namespace Cyribex.AccessDAL
 		/// <summary>
 		/// 转义SQL字符串中的单引号
 		/// </summary>
-		private static string SqlText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
@@ -41,17 +41,17 @@ namespace Cyribex.AccessDAL
             if (model.Type != null)
             {
                 strSql1.Append("Type,");
-                strSql2.Append("'" + SqlText(model.Type) + "',");
+                strSql2.Append("'" + SafeSql(model.Type) + "',");
             }
             if (model.SubName != null)
             {
                 strSql1.Append("SubName,");
-                strSql2.Append("'" + SqlText(model.SubName) + "',");
+                strSql2.Append("'" + SafeSql(model.SubName) + "',");
             }
             if (model.UserName != null)
             {
                 strSql1.Append("UserName,");
-                strSql2.Append("'" + SqlText(model.UserName) + "',");
+                strSql2.Append("'" + SafeSql(model.UserName) + "',");
             }
             if (model.Total != null)
             {
@@ -63,12 +63,12 @@ namespace Cyribex.AccessDAL
             if (model.SalonName != null)
             {
                 strSql1.Append("SalonName,");
-                strSql2.Append("'" + SqlText(model.SalonName) + "',");
+                strSql2.Append("'" + SafeSql(model.SalonName) + "',");
             }
             if (model.Remark != null)
             {
                 strSql1.Append("Remark,");
-                strSql2.Append("'" + SqlText(model.Remark) + "',");
+                strSql2.Append("'" + SafeSql(model.Remark) + "',");
             }
 			strSql.Append("insert into Expense(");
             strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
@@ -94,15 +94,15 @@ namespace Cyribex.AccessDAL
             }
             if (model.Type != null)
             {
-                strSql.Append("Type='" + SqlText(model.Type) + "',");
+                strSql.Append("Type='" + SafeSql(model.Type) + "',");
             }
             if (model.SubName != null)
             {
-                strSql.Append("SubName='" + SqlText(model.SubName) + "',");
+                strSql.Append("SubName='" + SafeSql(model.SubName) + "',");
             }
             if (model.UserName != null)
             {
-                strSql.Append("UserName='" + SqlText(model.UserName) + "',");
+                strSql.Append("UserName='" + SafeSql(model.UserName) + "',");
             }
             if (model.Total != null)
             {
@@ -110,7 +110,7 @@ namespace Cyribex.AccessDAL
             }
             if (model.Remark != null)
             {
-                strSql.Append("Remark='" + SqlText(model.Remark) + "',");
+                strSql.Append("Remark='" + SafeSql(model.Remark) + "',");
             }
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);

@@ -29,17 +29,17 @@ namespace Cyribex.AccessDAL
 			if (model.CardSN != null)
 			{
 				strSql1.Append("CardSN,");
-				strSql2.Append("'"+SafeText(model.CardSN)+"',");
+				strSql2.Append("'"+SafeSql(model.CardSN)+"',");
 			}
 			if (model.CardGuid != null)
 			{
 				strSql1.Append("CardGuid,");
-				strSql2.Append("'"+SafeText(model.CardGuid)+"',");
+				strSql2.Append("'"+SafeSql(model.CardGuid)+"',");
 			}
 			if (model.CardName != null)
 			{
 				strSql1.Append("CardName,");
-				strSql2.Append("'"+SafeText(model.CardName)+"',");
+				strSql2.Append("'"+SafeSql(model.CardName)+"',");
 			}
 			if (model.CardBalance != null)
 			{
@@ -49,17 +49,17 @@ namespace Cyribex.AccessDAL
 			if (model.CustomerID != null)
 			{
 				strSql1.Append("CustomerID,");
-				strSql2.Append("'"+SafeText(model.CustomerID)+"',");
+				strSql2.Append("'"+SafeSql(model.CustomerID)+"',");
 			}
 			if (model.CardPassword != null)
 			{
 				strSql1.Append("CardPassword,");
-				strSql2.Append("'"+SafeText(model.CardPassword)+"',");
+				strSql2.Append("'"+SafeSql(model.CardPassword)+"',");
 			}
 			if (model.CardState != null)
 			{
 				strSql1.Append("CardState,");
-				strSql2.Append("'"+SafeText(model.CardState)+"',");
+				strSql2.Append("'"+SafeSql(model.CardState)+"',");
 			}
 			if (model.BuyCardDate != null)
 			{
@@ -83,15 +83,15 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update Customer_Card set ");
 			if (model.CardGuid != null)
 			{
-				strSql.Append("CardGuid='"+SafeText(model.CardGuid)+"',");
+				strSql.Append("CardGuid='"+SafeSql(model.CardGuid)+"',");
 			}
 			if (model.CardName != null)
 			{
-				strSql.Append("CardName='"+SafeText(model.CardName)+"',");
+				strSql.Append("CardName='"+SafeSql(model.CardName)+"',");
 			}
 			if (model.CardPassword != null)
 			{
-				strSql.Append("CardPassword='"+SafeText(model.CardPassword)+"',");
+				strSql.Append("CardPassword='"+SafeSql(model.CardPassword)+"',");
 			}
 			if (model.BuyCardDate != null)
 			{
@@ -99,7 +99,7 @@ namespace Cyribex.AccessDAL
 			}
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);
-			strSql.Append(" where CardSN='" + SafeText(model.CardSN)+ "' ");
+			strSql.Append(" where CardSN='" + SafeSql(model.CardSN)+ "' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
@@ -112,7 +112,7 @@ namespace Cyribex.AccessDAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select AutoID,CardSN,CardGuid,CardName,CardBalance,CustomerID,CardPassword,CardState,BuyCardDate ");
 			strSql.Append(" FROM Customer_Card ");
-            strSql.Append(" where CardSN = '" + SafeText(CardSN) + "'");
+            strSql.Append(" where CardSN = '" + SafeSql(CardSN) + "'");
 			DataTable ds=OleDbHelper .GetDataTable(strSql.ToString());
 			if(ds.Rows.Count>0)
 			{
@@ -139,12 +139,12 @@ namespace Cyribex.AccessDAL
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("DELETE FROM Customer_Card ");
-            strSql.Append("Where CardSN='" + SafeText(CardSN) + "'");
+            strSql.Append("Where CardSN='" + SafeSql(CardSN) + "'");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 		#endregion  BasicMethod
 
-		private static string SafeText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}

@@ -27,22 +27,22 @@ namespace Cyribex.AccessDAL
 			if (model.IGuid != null)
 			{
 				strSql1.Append("IGuid,");
-				strSql2.Append("'"+ Escape(model.IGuid)+"',");
+				strSql2.Append("'"+ SafeSql(model.IGuid)+"',");
 			}
 			if (model.IName != null)
 			{
 				strSql1.Append("IName,");
-				strSql2.Append("'"+ Escape(model.IName)+"',");
+				strSql2.Append("'"+ SafeSql(model.IName)+"',");
 			}
 			if (model.WorkPost != null)
 			{
 				strSql1.Append("WorkPost,");
-				strSql2.Append("'"+ Escape(model.WorkPost)+"',");
+				strSql2.Append("'"+ SafeSql(model.WorkPost)+"',");
 			}
 			if (model.DeductMode != null)
 			{
 				strSql1.Append("DeductMode,");
-				strSql2.Append("'"+ Escape(model.DeductMode)+"',");
+				strSql2.Append("'"+ SafeSql(model.DeductMode)+"',");
 			}
 			if (model.Designate != null)
 			{
@@ -67,7 +67,7 @@ namespace Cyribex.AccessDAL
 			if (model.SetInfo != null)
 			{
 				strSql1.Append("SetInfo,");
-				strSql2.Append("'"+ Escape(model.SetInfo)+"',");
+				strSql2.Append("'"+ SafeSql(model.SetInfo)+"',");
 			}
 			strSql.Append("insert into Deduct(");
             strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
@@ -86,19 +86,19 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update Deduct set ");
 			if (model.IGuid != null)
 			{
-				strSql.Append("IGuid='"+ Escape(model.IGuid)+"',");
+				strSql.Append("IGuid='"+ SafeSql(model.IGuid)+"',");
 			}
 			if (model.IName != null)
 			{
-				strSql.Append("IName='"+ Escape(model.IName)+"',");
+				strSql.Append("IName='"+ SafeSql(model.IName)+"',");
 			}
 			if (model.WorkPost != null)
 			{
-				strSql.Append("WorkPost='"+ Escape(model.WorkPost)+"',");
+				strSql.Append("WorkPost='"+ SafeSql(model.WorkPost)+"',");
 			}
 			if (model.DeductMode != null)
 			{
-				strSql.Append("DeductMode='"+ Escape(model.DeductMode)+"',");
+				strSql.Append("DeductMode='"+ SafeSql(model.DeductMode)+"',");
 			}
 			if (model.Designate != null)
 			{
@@ -118,7 +118,7 @@ namespace Cyribex.AccessDAL
 			}
 			if (model.SetInfo != null)
 			{
-				strSql.Append("SetInfo='"+ Escape(model.SetInfo)+"',");
+				strSql.Append("SetInfo='"+ SafeSql(model.SetInfo)+"',");
 			}
             //去掉最后一个","
             int n = strSql.ToString().LastIndexOf(",");
@@ -141,7 +141,7 @@ namespace Cyribex.AccessDAL
 		/// <summary>
 		/// 转义SQL字符串中的单引号
 		/// </summary>
-		private static string Escape(object value)
+		private static string SafeSql(object value)
 		{
 			return value.ToString().Replace("'", "''");
 		}

@@ -174,14 +174,14 @@ namespace Cyribex.AccessDAL
 		/// <summary>
 		/// 批量更新数据
 		/// </summary>
-		public void UpdataTable(DataTable dt)
+		public void UpdateTable(DataTable dt)
 		{
 			// Builds the select whose column list the helper uses to map the table's rows back to
 			// Card_Technic.
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select AutoGuid,CardGuid,TechnicGuid,TechnicID,TechnicName,TechnicNum,AveragePrice,Remark ");
 			strSql.Append(" FROM Card_Technic ");
-			OleDbHelper.UpdataTable(dt,strSql.ToString());
+			OleDbHelper.UpdateTable(dt,strSql.ToString());
 		}
 
 		#endregion  BasicMethod

@@ -19,7 +19,7 @@ namespace Cyribex.AccessDAL
 		/// <summary>
 		/// 转义SQL字符串中的单引号
 		/// </summary>
-		private static string SqlText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
@@ -37,18 +37,18 @@ namespace Cyribex.AccessDAL
             if (model.SalonName != null)
             {
                 strSql1.Append("SalonName,");
-                strSql2.Append("'" + SqlText(model.SalonName) + "',");
+                strSql2.Append("'" + SafeSql(model.SalonName) + "',");
             }
             if (model.BusinessDate != null)
             {
                 strSql1.Append("BusinessDate,");
                 // BusinessDate is a string here, so it is quoted and escaped like text.
-                strSql2.Append("'" + SqlText(model.BusinessDate) + "',");
+                strSql2.Append("'" + SafeSql(model.BusinessDate) + "',");
             }
             if (model.Type != null)
             {
                 strSql1.Append("Type,");
-                strSql2.Append("'" + SqlText(model.Type) + "',");
+                strSql2.Append("'" + SafeSql(model.Type) + "',");
             }
             if (model.Total != null)
             {
@@ -58,33 +58,33 @@ namespace Cyribex.AccessDAL
             if (model.UserName != null)
             {
                 strSql1.Append("UserName,");
-                strSql2.Append("'" + SqlText(model.UserName) + "',");
+                strSql2.Append("'" + SafeSql(model.UserName) + "',");
             }
             if (model.Summary != null)
             {
                 strSql1.Append("Summary,");
-                strSql2.Append("'" + SqlText(model.Summary) + "',");
+                strSql2.Append("'" + SafeSql(model.Summary) + "',");
             }
             if (model.Content != null)
             {
                 strSql1.Append("Content,");
-                strSql2.Append("'" + SqlText(model.Content) + "',");
+                strSql2.Append("'" + SafeSql(model.Content) + "',");
             }
             if (model.Remark != null)
             {
                 strSql1.Append("Remark,");
-                strSql2.Append("'" + SqlText(model.Remark) + "',");
+                strSql2.Append("'" + SafeSql(model.Remark) + "',");
             }
             if (model.InOrTo != null)
             {
                 strSql1.Append("InOrTo,");
-                strSql2.Append("'" + SqlText(model.InOrTo) + "',");
+                strSql2.Append("'" + SafeSql(model.InOrTo) + "',");
             }
             // BusinessGuid is only set on insert; Update never changes it.
             if (model.BusinessGuid != null)
             {
                 strSql1.Append("BusinessGuid,");
-                strSql2.Append("'" + SqlText(model.BusinessGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.BusinessGuid) + "',");
             }
 			strSql.Append("insert into Stock_List(");
             strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
@@ -106,15 +106,15 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update Stock_List set ");
             if (model.SalonName != null)
             {
-                strSql.Append("SalonName='" + SqlText(model.SalonName) + "',");
+                strSql.Append("SalonName='" + SafeSql(model.SalonName) + "',");
             }
             if (model.BusinessDate != null)
             {
-                strSql.Append("BusinessDate='" + SqlText(model.BusinessDate) + "',");
+                strSql.Append("BusinessDate='" + SafeSql(model.BusinessDate) + "',");
             }
             if (model.Type != null)
             {
-                strSql.Append("Type='" + SqlText(model.Type) + "',");
+                strSql.Append("Type='" + SafeSql(model.Type) + "',");
             }
             if (model.Total != null)
             {
@@ -122,23 +122,23 @@ namespace Cyribex.AccessDAL
             }
             if (model.UserName != null)
             {
-                strSql.Append("UserName='" + SqlText(model.UserName) + "',");
+                strSql.Append("UserName='" + SafeSql(model.UserName) + "',");
             }
             if (model.Summary != null)
             {
-                strSql.Append("Summary='" + SqlText(model.Summary) + "',");
+                strSql.Append("Summary='" + SafeSql(model.Summary) + "',");
             }
             if (model.Content != null)
             {
-                strSql.Append("Content='" + SqlText(model.Content) + "',");
+                strSql.Append("Content='" + SafeSql(model.Content) + "',");
             }
             if (model.Remark != null)
             {
-                strSql.Append("Remark='" + SqlText(model.Remark) + "',");
+                strSql.Append("Remark='" + SafeSql(model.Remark) + "',");
             }
             if (model.InOrTo != null)
             {
-                strSql.Append("InOrTo='" + SqlText(model.InOrTo) + "',");
+                strSql.Append("InOrTo='" + SafeSql(model.InOrTo) + "',");
             }
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);

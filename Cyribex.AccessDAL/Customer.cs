@@ -22,7 +22,7 @@ namespace Cyribex.AccessDAL
 		/// <summary>
 		/// 转义SQL字符串中的单引号
 		/// </summary>
-		private static string SqlText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
@@ -40,17 +40,17 @@ namespace Cyribex.AccessDAL
             if (model.CustomerJm != null)
             {
                 strSql1.Append("CustomerJm,");
-                strSql2.Append("'" + SqlText(model.CustomerJm) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerJm) + "',");
             }
             if (model.CustomerName != null)
             {
                 strSql1.Append("CustomerName,");
-                strSql2.Append("'" + SqlText(model.CustomerName) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerName) + "',");
             }
             if (model.CustomerSex != null)
             {
                 strSql1.Append("CustomerSex,");
-                strSql2.Append("'" + SqlText(model.CustomerSex) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerSex) + "',");
             }
             if (model.CustomerBirthday != null)
             {
@@ -62,27 +62,27 @@ namespace Cyribex.AccessDAL
             if (model.CustomerWork != null)
             {
                 strSql1.Append("CustomerWork,");
-                strSql2.Append("'" + SqlText(model.CustomerWork) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerWork) + "',");
             }
             if (model.CustomerPhone != null)
             {
                 strSql1.Append("CustomerPhone,");
-                strSql2.Append("'" + SqlText(model.CustomerPhone) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerPhone) + "',");
             }
             if (model.CustomerMobilePhone != null)
             {
                 strSql1.Append("CustomerMobilePhone,");
-                strSql2.Append("'" + SqlText(model.CustomerMobilePhone) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerMobilePhone) + "',");
             }
             if (model.CustomerEmail != null)
             {
                 strSql1.Append("CustomerEmail,");
-                strSql2.Append("'" + SqlText(model.CustomerEmail) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerEmail) + "',");
             }
             if (model.CustomerAddress != null)
             {
                 strSql1.Append("CustomerAddress,");
-                strSql2.Append("'" + SqlText(model.CustomerAddress) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerAddress) + "',");
             }
             if (model.LastComeTime != null)
             {
@@ -114,12 +114,12 @@ namespace Cyribex.AccessDAL
             if (model.CustomerRemark != null)
             {
                 strSql1.Append("CustomerRemark,");
-                strSql2.Append("'" + SqlText(model.CustomerRemark) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerRemark) + "',");
             }
             if (model.CustomerID != null)
             {
                 strSql1.Append("CustomerID,");
-                strSql2.Append("'" + SqlText(model.CustomerID) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerID) + "',");
             }
             // Each list ends in a comma that Remove strips. If every field is null, both lists are
             // empty and Remove(-1) throws before any SQL runs.
@@ -143,15 +143,15 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update Customer set ");
             if (model.CustomerJm != null)
             {
-                strSql.Append("CustomerJm='" + SqlText(model.CustomerJm) + "',");
+                strSql.Append("CustomerJm='" + SafeSql(model.CustomerJm) + "',");
             }
             if (model.CustomerName != null)
             {
-                strSql.Append("CustomerName='" + SqlText(model.CustomerName) + "',");
+                strSql.Append("CustomerName='" + SafeSql(model.CustomerName) + "',");
             }
             if (model.CustomerSex != null)
             {
-                strSql.Append("CustomerSex='" + SqlText(model.CustomerSex) + "',");
+                strSql.Append("CustomerSex='" + SafeSql(model.CustomerSex) + "',");
             }
             if (model.CustomerBirthday != null)
             {
@@ -159,23 +159,23 @@ namespace Cyribex.AccessDAL
             }
             if (model.CustomerWork != null)
             {
-                strSql.Append("CustomerWork='" + SqlText(model.CustomerWork) + "',");
+                strSql.Append("CustomerWork='" + SafeSql(model.CustomerWork) + "',");
             }
             if (model.CustomerPhone != null)
             {
-                strSql.Append("CustomerPhone='" + SqlText(model.CustomerPhone) + "',");
+                strSql.Append("CustomerPhone='" + SafeSql(model.CustomerPhone) + "',");
             }
             if (model.CustomerMobilePhone != null)
             {
-                strSql.Append("CustomerMobilePhone='" + SqlText(model.CustomerMobilePhone) + "',");
+                strSql.Append("CustomerMobilePhone='" + SafeSql(model.CustomerMobilePhone) + "',");
             }
             if (model.CustomerEmail != null)
             {
-                strSql.Append("CustomerEmail='" + SqlText(model.CustomerEmail) + "',");
+                strSql.Append("CustomerEmail='" + SafeSql(model.CustomerEmail) + "',");
             }
             if (model.CustomerAddress != null)
             {
-                strSql.Append("CustomerAddress='" + SqlText(model.CustomerAddress) + "',");
+                strSql.Append("CustomerAddress='" + SafeSql(model.CustomerAddress) + "',");
             }
             if (model.LastComeTime != null)
             {
@@ -199,13 +199,13 @@ namespace Cyribex.AccessDAL
             }
             if (model.CustomerRemark != null)
             {
-                strSql.Append("CustomerRemark='" + SqlText(model.CustomerRemark) + "',");
+                strSql.Append("CustomerRemark='" + SafeSql(model.CustomerRemark) + "',");
             }
 			// Drops the trailing comma of the last SET pair. With no field set, LastIndexOf
 			// returns -1 and Remove throws.
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);
-			strSql.Append(" where CustomerID='"+ SqlText(model.CustomerID) +"' ");
+			strSql.Append(" where CustomerID='"+ SafeSql(model.CustomerID) +"' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
@@ -217,7 +217,7 @@ namespace Cyribex.AccessDAL
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from Customer ");
-			strSql.Append(" where CustomerID='"+SqlText(CustomerID)+"' ");
+			strSql.Append(" where CustomerID='"+SafeSql(CustomerID)+"' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
@@ -233,7 +233,7 @@ namespace Cyribex.AccessDAL
 			StringBuilder strSql=new StringBuilder();
             strSql.Append("select CustomerName,CustomerJm,CustomerSex,CustomerBirthday,CustomerWork,CustomerPhone,CustomerMobilePhone,CustomerEmail,CustomerAddress,LastComeTime,ComeToShopNum,KeepAccountsSum,ConsumeTotal,TotalPoint,CustomerRemark,CustomerID ");
             strSql.Append(" FROM Customer ");
-            strSql.Append(" where CustomerID = '" + SqlText(CustomerID) + "'");
+            strSql.Append(" where CustomerID = '" + SafeSql(CustomerID) + "'");
             DataTable dt = OleDbHelper.GetDataTable(strSql.ToString());
             if (dt.Rows.Count > 0)
             {

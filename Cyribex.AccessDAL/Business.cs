@@ -28,7 +28,7 @@ namespace Cyribex.AccessDAL
 			if (model.BusinessGuid != null)
 			{
 				strSql1.Append("BusinessGuid,");
-				strSql2.Append("'"+SafeText(model.BusinessGuid)+"',");
+				strSql2.Append("'"+SafeSql(model.BusinessGuid)+"',");
 			}
 			if (model.BusinessID != null)
 			{
@@ -38,7 +38,7 @@ namespace Cyribex.AccessDAL
 			if (model.HandNum != null)
 			{
 				strSql1.Append("HandNum,");
-				strSql2.Append("'"+SafeText(model.HandNum)+"',");
+				strSql2.Append("'"+SafeSql(model.HandNum)+"',");
 			}
 			if (model.UserID != null)
 			{
@@ -48,7 +48,7 @@ namespace Cyribex.AccessDAL
 			if (model.UserName != null)
 			{
 				strSql1.Append("UserName,");
-				strSql2.Append("'"+SafeText(model.UserName)+"',");
+				strSql2.Append("'"+SafeSql(model.UserName)+"',");
 			}
 			if (model.BusinessDate != null)
 			{
@@ -58,22 +58,22 @@ namespace Cyribex.AccessDAL
 			if (model.BusinessTime != null)
 			{
 				strSql1.Append("BusinessTime,");
-				strSql2.Append("'"+SafeText(model.BusinessTime)+"',");
+				strSql2.Append("'"+SafeSql(model.BusinessTime)+"',");
 			}
 			if (model.CustomerID != null)
 			{
 				strSql1.Append("CustomerID,");
-				strSql2.Append("'"+SafeText(model.CustomerID)+"',");
+				strSql2.Append("'"+SafeSql(model.CustomerID)+"',");
 			}
 			if (model.CustomerType != null)
 			{
 				strSql1.Append("CustomerType,");
-				strSql2.Append("'"+SafeText(model.CustomerType)+"',");
+				strSql2.Append("'"+SafeSql(model.CustomerType)+"',");
 			}
 			if (model.CardSN != null)
 			{
 				strSql1.Append("CardSN,");
-				strSql2.Append("'"+SafeText(model.CardSN)+"',");
+				strSql2.Append("'"+SafeSql(model.CardSN)+"',");
 			}
 			if (model.Totals != null)
 			{
@@ -133,17 +133,17 @@ namespace Cyribex.AccessDAL
 			if (model.SalonName != null)
 			{
 				strSql1.Append("SalonName,");
-				strSql2.Append("'"+SafeText(model.SalonName)+"',");
+				strSql2.Append("'"+SafeSql(model.SalonName)+"',");
 			}
 			if (model.Remark != null)
 			{
 				strSql1.Append("Remark,");
-				strSql2.Append("'"+SafeText(model.Remark)+"',");
+				strSql2.Append("'"+SafeSql(model.Remark)+"',");
 			}
 			if (model.Promotion != null)
 			{
 				strSql1.Append("Promotion,");
-				strSql2.Append("'"+SafeText(model.Promotion)+"',");
+				strSql2.Append("'"+SafeSql(model.Promotion)+"',");
 			}
 			if (model.StoreAmount != null)
 			{
@@ -172,7 +172,7 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update Business set ");
 			if (model.HandNum != null)
 			{
-				strSql.Append("HandNum='"+SafeText(model.HandNum)+"',");
+				strSql.Append("HandNum='"+SafeSql(model.HandNum)+"',");
 			}
 			if (model.UserID != null)
 			{
@@ -180,7 +180,7 @@ namespace Cyribex.AccessDAL
 			}
 			if (model.UserName != null)
 			{
-				strSql.Append("UserName='"+SafeText(model.UserName)+"',");
+				strSql.Append("UserName='"+SafeSql(model.UserName)+"',");
 			}
 			if (model.BusinessDate != null)
 			{
@@ -188,19 +188,19 @@ namespace Cyribex.AccessDAL
 			}
 			if (model.BusinessTime != null)
 			{
-				strSql.Append("BusinessTime='"+SafeText(model.BusinessTime)+"',");
+				strSql.Append("BusinessTime='"+SafeSql(model.BusinessTime)+"',");
 			}
 			if (model.CustomerID != null)
 			{
-				strSql.Append("CustomerID='"+SafeText(model.CustomerID)+"',");
+				strSql.Append("CustomerID='"+SafeSql(model.CustomerID)+"',");
 			}
 			if (model.CustomerType != null)
 			{
-				strSql.Append("CustomerType='"+SafeText(model.CustomerType)+"',");
+				strSql.Append("CustomerType='"+SafeSql(model.CustomerType)+"',");
 			}
 			if (model.CardSN != null)
 			{
-				strSql.Append("CardSN='"+SafeText(model.CardSN)+"',");
+				strSql.Append("CardSN='"+SafeSql(model.CardSN)+"',");
 			}
 			if (model.Totals != null)
 			{
@@ -248,11 +248,11 @@ namespace Cyribex.AccessDAL
 			}
 			if (model.Remark != null)
 			{
-				strSql.Append("Remark='"+SafeText(model.Remark)+"',");
+				strSql.Append("Remark='"+SafeSql(model.Remark)+"',");
 			}
 			if (model.Promotion != null)
 			{
-				strSql.Append("Promotion='"+SafeText(model.Promotion)+"',");
+				strSql.Append("Promotion='"+SafeSql(model.Promotion)+"',");
 			}
 			if (model.StoreAmount != null)
 			{
@@ -264,7 +264,7 @@ namespace Cyribex.AccessDAL
 			}
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);
-			strSql.Append(" where BusinessGuid='" + SafeText(model.BusinessGuid)+ "' ");
+			strSql.Append(" where BusinessGuid='" + SafeSql(model.BusinessGuid)+ "' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
@@ -281,7 +281,7 @@ namespace Cyribex.AccessDAL
 		}
 		#endregion  BasicMethod
 
-		private static string SafeText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}

@@ -22,7 +22,7 @@ namespace Cyribex.AccessDAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from ComboBoxItems");
-            strSql.Append(" where Type='" + SafeText(type) + "'");
+            strSql.Append(" where Type='" + SafeSql(type) + "'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
@@ -55,12 +55,12 @@ namespace Cyribex.AccessDAL
 			if (model.Items != null)
 			{
 				strSql1.Append("Items,");
-				strSql2.Append("'"+SafeText(model.Items)+"',");
+				strSql2.Append("'"+SafeSql(model.Items)+"',");
 			}
 			if (model.Type != null)
 			{
 				strSql1.Append("Type,");
-				strSql2.Append("'"+SafeText(model.Type)+"',");
+				strSql2.Append("'"+SafeSql(model.Type)+"',");
 			}
             strSql.Append("insert into ComboBoxItems(");
 			strSql.Append(strSql1.ToString().Remove(strSql1.Length-1));
@@ -79,11 +79,11 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update ComboBoxItems set ");
 			if (model.Items != null)
 			{
-				strSql.Append("Items='"+SafeText(model.Items)+"',");
+				strSql.Append("Items='"+SafeSql(model.Items)+"',");
 			}
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);
-            strSql.Append(" where Type='" + SafeText(model.Type) + "' ");
+            strSql.Append(" where Type='" + SafeSql(model.Type) + "' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
@@ -95,13 +95,13 @@ namespace Cyribex.AccessDAL
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from ComboBoxItems ");
-            strSql.Append(" where Type='" + SafeText(type) + "' ");
+            strSql.Append(" where Type='" + SafeSql(type) + "' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
 		#endregion  BasicMethod
 
-		private static string SafeText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}

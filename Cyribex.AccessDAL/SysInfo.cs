@@ -20,7 +20,7 @@ namespace Cyribex.AccessDAL
 		/// <summary>
 		/// 转义SQL字符串中的单引号
 		/// </summary>
-		private static string SqlText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
@@ -34,7 +34,7 @@ namespace Cyribex.AccessDAL
 			strSql.Append("select count(1) from SysInfo");
 			// A space sits inside the quote after the name, so the compared literal is the name
 			// plus one space.
-			strSql.Append(" where SysName='"+SqlText(SysName)+"'");
+			strSql.Append(" where SysName='"+SafeSql(SysName)+"'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			// A null or DBNull scalar counts as zero rows.
@@ -69,12 +69,12 @@ namespace Cyribex.AccessDAL
             {
                 // If both fields are null, the empty lists make Remove(-1) throw.
                 strSql1.Append("SysName,");
-                strSql2.Append("'" + SqlText(model.SysName) + "',");
+                strSql2.Append("'" + SafeSql(model.SysName) + "',");
             }
             if (model.SetValue != null)
             {
                 strSql1.Append("SetValue,");
-                strSql2.Append("'" + SqlText(model.SetValue) + "',");
+                strSql2.Append("'" + SafeSql(model.SetValue) + "',");
             }
 			strSql.Append("insert into SysInfo(");
             strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
@@ -96,11 +96,11 @@ namespace Cyribex.AccessDAL
             // throws. The row is picked by SysName, not ID.
             if (model.SetValue != null)
             {
-                strSql.Append("SetValue='" + SqlText(model.SetValue) + "',");
+                strSql.Append("SetValue='" + SafeSql(model.SetValue) + "',");
             }
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);
-			strSql.Append(" where SysName='"+ SqlText(model.SysName) +"'");
+			strSql.Append(" where SysName='"+ SafeSql(model.SysName) +"'");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 

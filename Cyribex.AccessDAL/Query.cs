@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Collections;
-using System.Data.SqlClient;
 using OleDbHelper = Cyribex.DBUtility.AccessHelper.OleDbHelper;
 using Cyribex.IDAL;
 namespace Cyribex.AccessDAL

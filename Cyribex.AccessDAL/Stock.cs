@@ -22,7 +22,7 @@ namespace Cyribex.AccessDAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from Stock");
-            strSql.Append(" where SalonName='" + SafeText(SalonName) + "' and ProductID='" + SafeText(ProductID) + "' ");
+            strSql.Append(" where SalonName='" + SafeSql(SalonName) + "' and ProductID='" + SafeSql(ProductID) + "' ");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
@@ -55,17 +55,17 @@ namespace Cyribex.AccessDAL
 			if (model.SalonName != null)
 			{
 				strSql1.Append("SalonName,");
-				strSql2.Append("'"+SafeText(model.SalonName)+"',");
+				strSql2.Append("'"+SafeSql(model.SalonName)+"',");
 			}
 			if (model.ProductID != null)
 			{
 				strSql1.Append("ProductID,");
-				strSql2.Append("'"+SafeText(model.ProductID)+"',");
+				strSql2.Append("'"+SafeSql(model.ProductID)+"',");
 			}
 			if (model.ProductName != null)
 			{
 				strSql1.Append("ProductName,");
-				strSql2.Append("'"+SafeText(model.ProductName)+"',");
+				strSql2.Append("'"+SafeSql(model.ProductName)+"',");
 			}
 			if (model.ProductNum != null)
 			{
@@ -88,7 +88,7 @@ namespace Cyribex.AccessDAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("update Stock set ");
             strSql.Append("ProductNum = ProductNum + " + model.ProductNum + " ");
-            strSql.Append("where SalonName='" + SafeText(model.SalonName) + "' and ProductID='" + SafeText(model.ProductID) + "' ");
+            strSql.Append("where SalonName='" + SafeSql(model.SalonName) + "' and ProductID='" + SafeSql(model.ProductID) + "' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
@@ -100,13 +100,13 @@ namespace Cyribex.AccessDAL
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from Stock ");
-            strSql.Append(" where SalonName='" + SafeText(SalonName) + "' and ProductID='" + SafeText(ProductID) + "' ");
+            strSql.Append(" where SalonName='" + SafeSql(SalonName) + "' and ProductID='" + SafeSql(ProductID) + "' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
 		#endregion  BasicMethod
 
-		private static string SafeText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}

@@ -19,7 +19,7 @@ namespace Cyribex.AccessDAL
 		/// <summary>
 		/// 转义SQL字符串中的单引号
 		/// </summary>
-		private static string SqlText(string value)
+		private static string SafeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
@@ -32,7 +32,7 @@ namespace Cyribex.AccessDAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from Product");
 			// The quoted ID carries one trailing space inside the literal.
-			strSql.Append(" where ID='"+SqlText(productID)+"'");
+			strSql.Append(" where ID='"+SafeSql(productID)+"'");
 			object obj = OleDbHelper.GetSingle(strSql.ToString());
 			int cmdresult;
 			// A null or DBNull scalar counts as zero rows.
@@ -68,17 +68,17 @@ namespace Cyribex.AccessDAL
             if (model.ID != null)
             {
                 strSql1.Append("ID,");
-                strSql2.Append("'" + SqlText(model.ID) + "',");
+                strSql2.Append("'" + SafeSql(model.ID) + "',");
             }
             if (model.Name != null)
             {
                 strSql1.Append("Name,");
-                strSql2.Append("'" + SqlText(model.Name) + "',");
+                strSql2.Append("'" + SafeSql(model.Name) + "',");
             }
             if (model.Jm != null)
             {
                 strSql1.Append("Jm,");
-                strSql2.Append("'" + SqlText(model.Jm) + "',");
+                strSql2.Append("'" + SafeSql(model.Jm) + "',");
             }
             if (model.Price != null)
             {
@@ -89,17 +89,17 @@ namespace Cyribex.AccessDAL
             if (model.Type != null)
             {
                 strSql1.Append("Type,");
-                strSql2.Append("'" + SqlText(model.Type) + "',");
+                strSql2.Append("'" + SafeSql(model.Type) + "',");
             }
             if (model.Code != null)
             {
                 strSql1.Append("Code,");
-                strSql2.Append("'" + SqlText(model.Code) + "',");
+                strSql2.Append("'" + SafeSql(model.Code) + "',");
             }
             if (model.Remark != null)
             {
                 strSql1.Append("Remark,");
-                strSql2.Append("'" + SqlText(model.Remark) + "',");
+                strSql2.Append("'" + SafeSql(model.Remark) + "',");
             }
             if (model.Nodis != null)
             {
@@ -109,7 +109,7 @@ namespace Cyribex.AccessDAL
             if (model.IGuid != null)
             {
                 strSql1.Append("IGuid,");
-                strSql2.Append("'" + SqlText(model.IGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.IGuid) + "',");
             }
             strSql.Append("insert into Product(");
             strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
@@ -131,15 +131,15 @@ namespace Cyribex.AccessDAL
 			strSql.Append("update Product set ");
             if (model.ID != null)
             {
-                strSql.Append("ID='" + SqlText(model.ID) + "',");
+                strSql.Append("ID='" + SafeSql(model.ID) + "',");
             }
             if (model.Name != null)
             {
-                strSql.Append("Name='" + SqlText(model.Name) + "',");
+                strSql.Append("Name='" + SafeSql(model.Name) + "',");
             }
             if (model.Jm != null)
             {
-                strSql.Append("Jm='" + SqlText(model.Jm) + "',");
+                strSql.Append("Jm='" + SafeSql(model.Jm) + "',");
             }
             if (model.Price != null)
             {
@@ -147,15 +147,15 @@ namespace Cyribex.AccessDAL
             }
             if (model.Type != null)
             {
-                strSql.Append("Type='" + SqlText(model.Type) + "',");
+                strSql.Append("Type='" + SafeSql(model.Type) + "',");
             }
             if (model.Code != null)
             {
-                strSql.Append("Code='" + SqlText(model.Code) + "',");
+                strSql.Append("Code='" + SafeSql(model.Code) + "',");
             }
             if (model.Remark != null)
             {
-                strSql.Append("Remark='" + SqlText(model.Remark) + "',");
+                strSql.Append("Remark='" + SafeSql(model.Remark) + "',");
             }
             if (model.Nodis != null)
             {
@@ -163,12 +163,12 @@ namespace Cyribex.AccessDAL
             }
             if (model.IGuid != null)
             {
-                strSql.Append("IGuid='" + SqlText(model.IGuid) + "',");
+                strSql.Append("IGuid='" + SafeSql(model.IGuid) + "',");
             }
 			// Strips the trailing comma. With no field set, Remove(-1) throws.
 			int n = strSql.ToString().LastIndexOf(",");
 			strSql.Remove(n, 1);
-			strSql.Append(" where IGuid='"+ SqlText(model.IGuid) +"' ");
+			strSql.Append(" where IGuid='"+ SafeSql(model.IGuid) +"' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
@@ -181,7 +181,7 @@ namespace Cyribex.AccessDAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from Product ");
 			// Products are deleted by IGuid, not by ID.
-			strSql.Append(" where IGuid='"+SqlText(iGuid)+"' ");
+			strSql.Append(" where IGuid='"+SafeSql(iGuid)+"' ");
 			OleDbHelper.ExecuteSql(strSql.ToString());
 		}
 
