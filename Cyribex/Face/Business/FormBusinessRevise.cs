@@ -429,7 +429,7 @@ namespace Cyribex.Face.Business
 
             BLL.Query query = new BLL.Query();
             // The card number is quoted into the filter, so its single quotes are doubled first.
-            DataTable dt = query.GetList("CardSN = '" + EscapeSql(CardSN) + "'", "顾客卡片包含项目列表");
+            DataTable dt = query.GetList("CardSN = '" + SafeSql(CardSN) + "'", "顾客卡片包含项目列表");
             if (dt.Rows.Count > 0)
             {
                 splitCustomer.Panel1Collapsed = false;
@@ -462,7 +462,7 @@ namespace Cyribex.Face.Business
         private void CardMxShow(string BusinessGuid)
         {
             BLL.Business bll = new BLL.Business();
-            var listModel = bll.GetCardMx("BusinessGuid='" + EscapeSql(BusinessGuid) + "'");
+            var listModel = bll.GetCardMx("BusinessGuid='" + SafeSql(BusinessGuid) + "'");
             foreach (Business_Card modelD in listModel)
             {
                 // Card, service and product lines all share the Business_List table and are told
@@ -497,7 +497,7 @@ namespace Cyribex.Face.Business
         private void TechnicMxShow(Model.Business model)
         {
             BLL.Business bll = new BLL.Business();
-            var listModel = bll.GetTechnicMx("BusinessGuid='" + EscapeSql(model.BusinessGuid) + "'");
+            var listModel = bll.GetTechnicMx("BusinessGuid='" + SafeSql(model.BusinessGuid) + "'");
             foreach (Business_Technic modelD in listModel)
             {
                 DataRow r = this.ds.Tables["Business_List"].NewRow();
@@ -529,7 +529,7 @@ namespace Cyribex.Face.Business
         private void ProductMxShow(string BusinessGuid)
         {
             BLL.Business bll = new BLL.Business();
-            var listModel = bll.GetProductMx("BusinessGuid='" + EscapeSql(BusinessGuid) + "'");
+            var listModel = bll.GetProductMx("BusinessGuid='" + SafeSql(BusinessGuid) + "'");
             foreach (Business_Product modelD in listModel)
             {
                 DataRow r = this.ds.Tables["Business_List"].NewRow();
@@ -556,7 +556,7 @@ namespace Cyribex.Face.Business
             BLL.Query query = new BLL.Query();
             // Staff lines come from the DeductMx list filtered on the bill's Guid and are joined
             // to sale lines through Business_ListGuid.
-            DataTable dt = query.SelectData("*", "DeductMx", "Business.BusinessGuid='" + EscapeSql(BusinessGuid) + "'", "");
+            DataTable dt = query.SelectData("*", "DeductMx", "Business.BusinessGuid='" + SafeSql(BusinessGuid) + "'", "");
             foreach (DataRow d in dt.Rows)
             {
                 DataRow r = this.ds.Tables["Business_List_Deduct"].NewRow();
@@ -579,7 +579,7 @@ namespace Cyribex.Face.Business
         /// </summary>
         /// <param name="value">条件值.</param>
         /// <returns>转义后的值.</returns>
-        private static string EscapeSql(string value)
+        private static string SafeSql(string value)
         {
             // Null becomes empty, and O'Brien becomes O''Brien.
             return value == null ? string.Empty : value.Replace("'", "''");

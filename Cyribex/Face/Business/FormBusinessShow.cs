@@ -506,8 +506,8 @@ namespace Cyribex.Face.Business
         {
             Cyribex.BLL.Query bll = new Cyribex.BLL.Query();
 
-            // The card number is quoted into the condition text, so it goes through SqlText first.
-            DataTable dt = bll.GetList("CardSN = '" + SqlText(CardSN) + "'", "顾客卡片包含项目列表");
+            // The card number is quoted into the condition text, so it goes through SafeSql first.
+            DataTable dt = bll.GetList("CardSN = '" + SafeSql(CardSN) + "'", "顾客卡片包含项目列表");
 
             // With no rows the grid stays unbound and keeps its designer state.
             if (dt.Rows.Count > 0)
@@ -553,7 +553,7 @@ namespace Cyribex.Face.Business
         {
             Cyribex.BLL.Business bll = new Cyribex.BLL.Business();
 
-            List<Business_Card> mxList = bll.GetCardMx("BusinessGuid='" + SqlText(BusinessGuid) + "'");
+            List<Business_Card> mxList = bll.GetCardMx("BusinessGuid='" + SafeSql(BusinessGuid) + "'");
 
             foreach (Business_Card item in mxList)
             {
@@ -579,7 +579,7 @@ namespace Cyribex.Face.Business
         {
             Cyribex.BLL.Business bll = new Cyribex.BLL.Business();
 
-            List<Business_Technic> technicList = bll.GetTechnicMx("BusinessGuid='" + SqlText(model.BusinessGuid) + "'");
+            List<Business_Technic> technicList = bll.GetTechnicMx("BusinessGuid='" + SafeSql(model.BusinessGuid) + "'");
 
             foreach (Business_Technic item in technicList)
             {
@@ -611,7 +611,7 @@ namespace Cyribex.Face.Business
         {
             Cyribex.BLL.Business bll = new Cyribex.BLL.Business();
 
-            List<Business_Product> productList = bll.GetProductMx("BusinessGuid='" + SqlText(BusinessGuid) + "'");
+            List<Business_Product> productList = bll.GetProductMx("BusinessGuid='" + SafeSql(BusinessGuid) + "'");
 
             foreach (Business_Product item in productList)
             {
@@ -638,7 +638,7 @@ namespace Cyribex.Face.Business
 
             // The guid column is qualified with the Business table name here, unlike the other
             // detail lookups.
-            List<Business_List_Deduct> deductList = bll.GetDeductMx("Business.BusinessGuid='" + SqlText(BusinessGuid) + "'");
+            List<Business_List_Deduct> deductList = bll.GetDeductMx("Business.BusinessGuid='" + SafeSql(BusinessGuid) + "'");
 
             foreach (Business_List_Deduct item in deductList)
             {
@@ -663,7 +663,7 @@ namespace Cyribex.Face.Business
         /// <summary>
         /// 转义条件中的单引号
         /// </summary>
-        private static string SqlText(string value)
+        private static string SafeSql(string value)
         {
             // Doubling each single quote keeps the value inside its quoted SQL literal: O'Hara
             // becomes O''Hara. Null is passed through unchanged.

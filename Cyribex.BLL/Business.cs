@@ -453,7 +453,7 @@ namespace Cyribex.BLL
         /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
-        private static string SqlText(string value)
+        private static string SafeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
@@ -469,7 +469,7 @@ namespace Cyribex.BLL
             if (model.BusinessGuid != null)
             {
                 strSql1.Append("BusinessGuid,");
-                strSql2.Append("'" + SqlText(model.BusinessGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.BusinessGuid) + "',");
             }
             if (model.BusinessID != null)
             {
@@ -479,7 +479,7 @@ namespace Cyribex.BLL
             if (model.HandNum != null)
             {
                 strSql1.Append("HandNum,");
-                strSql2.Append("'" + SqlText(model.HandNum) + "',");
+                strSql2.Append("'" + SafeSql(model.HandNum) + "',");
             }
             if (model.UserID != null)
             {
@@ -489,7 +489,7 @@ namespace Cyribex.BLL
             if (model.UserName != null)
             {
                 strSql1.Append("UserName,");
-                strSql2.Append("'" + SqlText(model.UserName) + "',");
+                strSql2.Append("'" + SafeSql(model.UserName) + "',");
             }
             if (model.BusinessDate != null)
             {
@@ -499,22 +499,22 @@ namespace Cyribex.BLL
             if (model.BusinessTime != null)
             {
                 strSql1.Append("BusinessTime,");
-                strSql2.Append("'" + SqlText(model.BusinessTime) + "',");
+                strSql2.Append("'" + SafeSql(model.BusinessTime) + "',");
             }
             if (model.CustomerID != null)
             {
                 strSql1.Append("CustomerID,");
-                strSql2.Append("'" + SqlText(model.CustomerID) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerID) + "',");
             }
             if (model.CustomerType != null)
             {
                 strSql1.Append("CustomerType,");
-                strSql2.Append("'" + SqlText(model.CustomerType) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerType) + "',");
             }
             if (model.CardSN != null)
             {
                 strSql1.Append("CardSN,");
-                strSql2.Append("'" + SqlText(model.CardSN) + "',");
+                strSql2.Append("'" + SafeSql(model.CardSN) + "',");
             }
             if (model.Totals != null)
             {
@@ -574,17 +574,17 @@ namespace Cyribex.BLL
             if (model.SalonName != null)
             {
                 strSql1.Append("SalonName,");
-                strSql2.Append("'" + SqlText(model.SalonName) + "',");
+                strSql2.Append("'" + SafeSql(model.SalonName) + "',");
             }
             if (model.Remark != null)
             {
                 strSql1.Append("Remark,");
-                strSql2.Append("'" + SqlText(model.Remark) + "',");
+                strSql2.Append("'" + SafeSql(model.Remark) + "',");
             }
             if (model.Promotion != null)
             {
                 strSql1.Append("Promotion,");
-                strSql2.Append("'" + SqlText(model.Promotion) + "',");
+                strSql2.Append("'" + SafeSql(model.Promotion) + "',");
             }
             if (model.StoreAmount != null)
             {
@@ -616,22 +616,22 @@ namespace Cyribex.BLL
             if (model.BusinessGuid != null)
             {
                 strSql1.Append("BusinessGuid,");
-                strSql2.Append("'" + SqlText(model.BusinessGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.BusinessGuid) + "',");
             }
             if (model.Business_ListGuid != null)
             {
                 strSql1.Append("Business_ListGuid,");
-                strSql2.Append("'" + SqlText(model.Business_ListGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.Business_ListGuid) + "',");
             }
             if (model.ID != null)
             {
                 strSql1.Append("ID,");
-                strSql2.Append("'" + SqlText(model.ID) + "',");
+                strSql2.Append("'" + SafeSql(model.ID) + "',");
             }
             if (model.IName != null)
             {
                 strSql1.Append("IName,");
-                strSql2.Append("'" + SqlText(model.IName) + "',");
+                strSql2.Append("'" + SafeSql(model.IName) + "',");
             }
             if (model.INum != null)
             {
@@ -656,12 +656,12 @@ namespace Cyribex.BLL
             if (model.IType != null)
             {
                 strSql1.Append("IType,");
-                strSql2.Append("'" + SqlText(model.IType) + "',");
+                strSql2.Append("'" + SafeSql(model.IType) + "',");
             }
             if (model.IRemark != null)
             {
                 strSql1.Append("IRemark,");
-                strSql2.Append("'" + SqlText(model.IRemark) + "',");
+                strSql2.Append("'" + SafeSql(model.IRemark) + "',");
             }
             strSql.Append("insert into Business_Product(");
             strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
@@ -683,22 +683,22 @@ namespace Cyribex.BLL
             if (model.BusinessGuid != null)
             {
                 strSql1.Append("BusinessGuid,");
-                strSql2.Append("'" + SqlText(model.BusinessGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.BusinessGuid) + "',");
             }
             if (model.Business_ListGuid != null)
             {
                 strSql1.Append("Business_ListGuid,");
-                strSql2.Append("'" + SqlText(model.Business_ListGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.Business_ListGuid) + "',");
             }
             if (model.ID != null)
             {
                 strSql1.Append("ID,");
-                strSql2.Append("'" + SqlText(model.ID) + "',");
+                strSql2.Append("'" + SafeSql(model.ID) + "',");
             }
             if (model.IName != null)
             {
                 strSql1.Append("IName,");
-                strSql2.Append("'" + SqlText(model.IName) + "',");
+                strSql2.Append("'" + SafeSql(model.IName) + "',");
             }
             if (model.INum != null)
             {
@@ -723,7 +723,7 @@ namespace Cyribex.BLL
             if (model.IType != null)
             {
                 strSql1.Append("IType,");
-                strSql2.Append("'" + SqlText(model.IType) + "',");
+                strSql2.Append("'" + SafeSql(model.IType) + "',");
             }
             if (model.CardTechnicAutoID != null)
             {
@@ -733,7 +733,7 @@ namespace Cyribex.BLL
             if (model.IRemark != null)
             {
                 strSql1.Append("IRemark,");
-                strSql2.Append("'" + SqlText(model.IRemark) + "',");
+                strSql2.Append("'" + SafeSql(model.IRemark) + "',");
             }
             strSql.Append("insert into Business_Technic(");
             strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
@@ -755,22 +755,22 @@ namespace Cyribex.BLL
             if (model.BusinessGuid != null)
             {
                 strSql1.Append("BusinessGuid,");
-                strSql2.Append("'" + SqlText(model.BusinessGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.BusinessGuid) + "',");
             }
             if (model.Business_ListGuid != null)
             {
                 strSql1.Append("Business_ListGuid,");
-                strSql2.Append("'" + SqlText(model.Business_ListGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.Business_ListGuid) + "',");
             }
             if (model.ID != null)
             {
                 strSql1.Append("ID,");
-                strSql2.Append("'" + SqlText(model.ID) + "',");
+                strSql2.Append("'" + SafeSql(model.ID) + "',");
             }
             if (model.IName != null)
             {
                 strSql1.Append("IName,");
-                strSql2.Append("'" + SqlText(model.IName) + "',");
+                strSql2.Append("'" + SafeSql(model.IName) + "',");
             }
             if (model.INum != null)
             {
@@ -795,12 +795,12 @@ namespace Cyribex.BLL
             if (model.IType != null)
             {
                 strSql1.Append("IType,");
-                strSql2.Append("'" + SqlText(model.IType) + "',");
+                strSql2.Append("'" + SafeSql(model.IType) + "',");
             }
             if (model.CardSN != null)
             {
                 strSql1.Append("CardSN,");
-                strSql2.Append("'" + SqlText(model.CardSN) + "',");
+                strSql2.Append("'" + SafeSql(model.CardSN) + "',");
             }
             if (model.CardFund != null)
             {
@@ -815,7 +815,7 @@ namespace Cyribex.BLL
             if (model.IRemark != null)
             {
                 strSql1.Append("IRemark,");
-                strSql2.Append("'" + SqlText(model.IRemark) + "',");
+                strSql2.Append("'" + SafeSql(model.IRemark) + "',");
             }
             strSql.Append("insert into Business_Card(");
             strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
@@ -837,17 +837,17 @@ namespace Cyribex.BLL
             if (model.CardSN != null)
             {
                 strSql1.Append("CardSN,");
-                strSql2.Append("'" + SqlText(model.CardSN) + "',");
+                strSql2.Append("'" + SafeSql(model.CardSN) + "',");
             }
             if (model.CardGuid != null)
             {
                 strSql1.Append("CardGuid,");
-                strSql2.Append("'" + SqlText(model.CardGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.CardGuid) + "',");
             }
             if (model.CardName != null)
             {
                 strSql1.Append("CardName,");
-                strSql2.Append("'" + SqlText(model.CardName) + "',");
+                strSql2.Append("'" + SafeSql(model.CardName) + "',");
             }
             if (model.CardBalance != null)
             {
@@ -857,17 +857,17 @@ namespace Cyribex.BLL
             if (model.CustomerID != null)
             {
                 strSql1.Append("CustomerID,");
-                strSql2.Append("'" + SqlText(model.CustomerID) + "',");
+                strSql2.Append("'" + SafeSql(model.CustomerID) + "',");
             }
             if (model.CardPassword != null)
             {
                 strSql1.Append("CardPassword,");
-                strSql2.Append("'" + SqlText(model.CardPassword) + "',");
+                strSql2.Append("'" + SafeSql(model.CardPassword) + "',");
             }
             if (model.CardState != null)
             {
                 strSql1.Append("CardState,");
-                strSql2.Append("'" + SqlText(model.CardState) + "',");
+                strSql2.Append("'" + SafeSql(model.CardState) + "',");
             }
             if (model.BuyCardDate != null)
             {
@@ -896,7 +896,7 @@ namespace Cyribex.BLL
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where CardSN='" + SqlText(model.CardSN) + "' ");
+            strSql.Append(" where CardSN='" + SafeSql(model.CardSN) + "' ");
             return strSql.ToString();
         }
 
@@ -911,27 +911,27 @@ namespace Cyribex.BLL
             if (model.CardSN != null)
             {
                 strSql1.Append("CardSN,");
-                strSql2.Append("'" + SqlText(model.CardSN) + "',");
+                strSql2.Append("'" + SafeSql(model.CardSN) + "',");
             }
             if (model.CardName != null)
             {
                 strSql1.Append("CardName,");
-                strSql2.Append("'" + SqlText(model.CardName) + "',");
+                strSql2.Append("'" + SafeSql(model.CardName) + "',");
             }
             if (model.IGuid != null)
             {
                 strSql1.Append("IGuid,");
-                strSql2.Append("'" + SqlText(model.IGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.IGuid) + "',");
             }
             if (model.TechnicID != null)
             {
                 strSql1.Append("TechnicID,");
-                strSql2.Append("'" + SqlText(model.TechnicID) + "',");
+                strSql2.Append("'" + SafeSql(model.TechnicID) + "',");
             }
             if (model.TechnicName != null)
             {
                 strSql1.Append("TechnicName,");
-                strSql2.Append("'" + SqlText(model.TechnicName) + "',");
+                strSql2.Append("'" + SafeSql(model.TechnicName) + "',");
             }
             if (model.TechnicBuyNum != null)
             {
@@ -969,7 +969,7 @@ namespace Cyribex.BLL
             if (model.Business_ListGuid != null)
             {
                 strSql1.Append("Business_ListGuid,");
-                strSql2.Append("'" + SqlText(model.Business_ListGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.Business_ListGuid) + "',");
             }
             if (model.DeductID != null)
             {
@@ -979,17 +979,17 @@ namespace Cyribex.BLL
             if (model.WorkPost != null)
             {
                 strSql1.Append("WorkPost,");
-                strSql2.Append("'" + SqlText(model.WorkPost) + "',");
+                strSql2.Append("'" + SafeSql(model.WorkPost) + "',");
             }
             if (model.EmployeeID != null)
             {
                 strSql1.Append("EmployeeID,");
-                strSql2.Append("'" + SqlText(model.EmployeeID) + "',");
+                strSql2.Append("'" + SafeSql(model.EmployeeID) + "',");
             }
             if (model.EmployeeName != null)
             {
                 strSql1.Append("EmployeeName,");
-                strSql2.Append("'" + SqlText(model.EmployeeName) + "',");
+                strSql2.Append("'" + SafeSql(model.EmployeeName) + "',");
             }
             if (model.IsDesignate != null)
             {
@@ -1040,7 +1040,7 @@ namespace Cyribex.BLL
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where CardSN='" + SqlText(model.CardSN) + "' ");
+            strSql.Append(" where CardSN='" + SafeSql(model.CardSN) + "' ");
             return strSql.ToString();
         }
 
@@ -1050,7 +1050,7 @@ namespace Cyribex.BLL
         /// </summary>
         public void UpdateStock(List<Business_Product> list, bool IsInStock,ArrayList arr)
         {
-            bool sg = false;
+            bool found = false;
             List<Model.Stock> mxList = new List<Model.Stock>();
 
 
@@ -1058,7 +1058,7 @@ namespace Cyribex.BLL
 
             foreach (Business_Product item in list)
             {
-                sg = false;
+                found = false;
                 Model.Stock stock = new Model.Stock();
                 stock.ProductID = item.ID;
                 stock.ProductName = item.IName;
@@ -1070,11 +1070,11 @@ namespace Cyribex.BLL
                     if (stock.ProductID == stockItem.ProductID)
                     {
                         stockItem.ProductNum = stockItem.ProductNum + stock.ProductNum;
-                        sg = true;
+                        found = true;
                         break;
                     }
                 }
-                if (sg == false)
+                if (found == false)
                 {
                     mxList.Add(stock);
                 }
@@ -1109,17 +1109,17 @@ namespace Cyribex.BLL
             if (model.SalonName != null)
             {
                 strSql1.Append("SalonName,");
-                strSql2.Append("'" + SqlText(model.SalonName) + "',");
+                strSql2.Append("'" + SafeSql(model.SalonName) + "',");
             }
             if (model.ProductID != null)
             {
                 strSql1.Append("ProductID,");
-                strSql2.Append("'" + SqlText(model.ProductID) + "',");
+                strSql2.Append("'" + SafeSql(model.ProductID) + "',");
             }
             if (model.ProductName != null)
             {
                 strSql1.Append("ProductName,");
-                strSql2.Append("'" + SqlText(model.ProductName) + "',");
+                strSql2.Append("'" + SafeSql(model.ProductName) + "',");
             }
             if (model.ProductNum != null)
             {
@@ -1145,7 +1145,7 @@ namespace Cyribex.BLL
 
             strSql.Append("ProductNum = ProductNum + " + model.ProductNum + " ");
 
-            strSql.Append("where SalonName='" + SqlText(model.SalonName) + "' and ProductID='" + SqlText(model.ProductID) + "' ");
+            strSql.Append("where SalonName='" + SafeSql(model.SalonName) + "' and ProductID='" + SafeSql(model.ProductID) + "' ");
 
             return strSql.ToString();
         }
@@ -1157,7 +1157,7 @@ namespace Cyribex.BLL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("DELETE FROM Business_List_Deduct ");
-            strSql.Append("Where Business_ListGuid='" + SqlText(Business_ListGuid) + "'");
+            strSql.Append("Where Business_ListGuid='" + SafeSql(Business_ListGuid) + "'");
             return strSql.ToString();
         }
 
@@ -1185,7 +1185,7 @@ namespace Cyribex.BLL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("DELETE FROM Business_Technic ");
-            strSql.Append("Where BusinessGuid='" + SqlText(BusinessGuid) + "'");
+            strSql.Append("Where BusinessGuid='" + SafeSql(BusinessGuid) + "'");
             return strSql.ToString();
         }
 
@@ -1196,7 +1196,7 @@ namespace Cyribex.BLL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("DELETE FROM Business_Product ");
-            strSql.Append("Where BusinessGuid='" + SqlText(BusinessGuid) + "'");
+            strSql.Append("Where BusinessGuid='" + SafeSql(BusinessGuid) + "'");
             return strSql.ToString();
         }
 
@@ -1207,7 +1207,7 @@ namespace Cyribex.BLL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("DELETE FROM Business_Card ");
-            strSql.Append("Where BusinessGuid='" + SqlText(BusinessGuid) + "'");
+            strSql.Append("Where BusinessGuid='" + SafeSql(BusinessGuid) + "'");
             return strSql.ToString();
         }
 
@@ -1218,7 +1218,7 @@ namespace Cyribex.BLL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("DELETE FROM Customer_Card ");
-            strSql.Append("Where CardSN='" + SqlText(CardSN) + "'");
+            strSql.Append("Where CardSN='" + SafeSql(CardSN) + "'");
             return strSql.ToString();
         }
 
@@ -1229,7 +1229,7 @@ namespace Cyribex.BLL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("DELETE FROM Customer_Card_Technic ");
-            strSql.Append("Where CardSN='" + SqlText(CardSN) + "'");
+            strSql.Append("Where CardSN='" + SafeSql(CardSN) + "'");
             return strSql.ToString();
         }
 
@@ -1246,7 +1246,7 @@ namespace Cyribex.BLL
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where CardSN='" + SqlText(model.CardSN) + "' ");
+            strSql.Append(" where CardSN='" + SafeSql(model.CardSN) + "' ");
 
             return strSql.ToString();
         }
@@ -1266,7 +1266,7 @@ namespace Cyribex.BLL
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where CardSN='" + SqlText(model.CardSN) + "' ");
+            strSql.Append(" where CardSN='" + SafeSql(model.CardSN) + "' ");
             return strSql.ToString();
         }
 
@@ -1283,14 +1283,14 @@ namespace Cyribex.BLL
             strSql.Append("LastComeTime='" + DateTime.Now.ToShortDateString() + "',");
             strSql.Append("ComeToShopNum = ComeToShopNum + 1, ");
             strSql.Append("KeepAccountsSum = KeepAccountsSum + " + model.KeepAccounts + ",");
-            decimal conTotal = (decimal)model.TechnicSale.Value + (decimal)model.ProductSale.Value;
+            decimal conTotal = model.TechnicSale.Value + model.ProductSale.Value;
             strSql.Append("ConsumeTotal = ConsumeTotal + " + conTotal + ",");
             strSql.Append("TotalPoint = TotalPoint + " + GetPoint(model) + ",");
 
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where CustomerID='" + SqlText(model.CustomerID) + "' ");
+            strSql.Append(" where CustomerID='" + SafeSql(model.CustomerID) + "' ");
 
             return strSql.ToString();
         }
@@ -1304,14 +1304,14 @@ namespace Cyribex.BLL
             strSql.Append("Update Customer Set ");
 
             strSql.Append("KeepAccountsSum = KeepAccountsSum - " + model.KeepAccounts + ",");
-            decimal conTotal = (decimal)model.TechnicSale.Value + (decimal)model.ProductSale.Value;
+            decimal conTotal = model.TechnicSale.Value + model.ProductSale.Value;
             strSql.Append("ConsumeTotal = ConsumeTotal - " + conTotal + ",");
             strSql.Append("TotalPoint = TotalPoint - " + GetPoint(model) + ",");
 
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where CustomerID='" + SqlText(model.CustomerID) + "' ");
+            strSql.Append(" where CustomerID='" + SafeSql(model.CustomerID) + "' ");
 
             return strSql.ToString();
         }
@@ -1325,14 +1325,14 @@ namespace Cyribex.BLL
             strSql.Append("Update Customer Set ");
 
             strSql.Append("KeepAccountsSum = KeepAccountsSum + " + model.KeepAccounts + ",");
-            decimal conTotal = (decimal)model.TechnicSale.Value + (decimal)model.ProductSale.Value;
+            decimal conTotal = model.TechnicSale.Value + model.ProductSale.Value;
             strSql.Append("ConsumeTotal = ConsumeTotal + " + conTotal + ",");
             strSql.Append("TotalPoint = TotalPoint + " + GetPoint(model) + ",");
 
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where CustomerID='" + SqlText(model.CustomerID) + "' ");
+            strSql.Append(" where CustomerID='" + SafeSql(model.CustomerID) + "' ");
 
             return strSql.ToString();
         }
@@ -1365,7 +1365,7 @@ namespace Cyribex.BLL
                     pointByTotals += Convert.ToInt32(model.CardStore);
                 }
 
-                return pointByTotals = pointByTotals / int.Parse(ConfigHelper.GetConfiguration("PointValue"));
+                return pointByTotals / int.Parse(ConfigHelper.GetConfiguration("PointValue"));
             }
             return 0;
         }
@@ -1380,7 +1380,7 @@ namespace Cyribex.BLL
           
             if (model.HandNum != null)
             {
-                strSql.Append("HandNum='" + SqlText(model.HandNum) + "',");
+                strSql.Append("HandNum='" + SafeSql(model.HandNum) + "',");
             }
             if (model.UserID != null)
             {
@@ -1388,7 +1388,7 @@ namespace Cyribex.BLL
             }
             if (model.UserName != null)
             {
-                strSql.Append("UserName='" + SqlText(model.UserName) + "',");
+                strSql.Append("UserName='" + SafeSql(model.UserName) + "',");
             }
             if (model.BusinessDate != null)
             {
@@ -1396,19 +1396,19 @@ namespace Cyribex.BLL
             }
             if (model.BusinessTime != null)
             {
-                strSql.Append("BusinessTime='" + SqlText(model.BusinessTime) + "',");
+                strSql.Append("BusinessTime='" + SafeSql(model.BusinessTime) + "',");
             }
             if (model.CustomerID != null)
             {
-                strSql.Append("CustomerID='" + SqlText(model.CustomerID) + "',");
+                strSql.Append("CustomerID='" + SafeSql(model.CustomerID) + "',");
             }
             if (model.CustomerType != null)
             {
-                strSql.Append("CustomerType='" + SqlText(model.CustomerType) + "',");
+                strSql.Append("CustomerType='" + SafeSql(model.CustomerType) + "',");
             }
             if (model.CardSN != null)
             {
-                strSql.Append("CardSN='" + SqlText(model.CardSN) + "',");
+                strSql.Append("CardSN='" + SafeSql(model.CardSN) + "',");
             }
             if (model.Totals != null)
             {
@@ -1456,11 +1456,11 @@ namespace Cyribex.BLL
             }
             if (model.Remark != null)
             {
-                strSql.Append("Remark='" + SqlText(model.Remark) + "',");
+                strSql.Append("Remark='" + SafeSql(model.Remark) + "',");
             }
             if (model.Promotion != null)
             {
-                strSql.Append("Promotion='" + SqlText(model.Promotion) + "',");
+                strSql.Append("Promotion='" + SafeSql(model.Promotion) + "',");
             }
             if (model.StoreAmount != null)
             {
@@ -1474,7 +1474,7 @@ namespace Cyribex.BLL
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where BusinessGuid='" + SqlText(model.BusinessGuid) + "' ");
+            strSql.Append(" where BusinessGuid='" + SafeSql(model.BusinessGuid) + "' ");
 
             return strSql.ToString();
         }
@@ -1489,12 +1489,12 @@ namespace Cyribex.BLL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("Update Business Set ");
 
-            strSql.Append("CardSN = '" + SqlText(newCardSN) + "',");
+            strSql.Append("CardSN = '" + SafeSql(newCardSN) + "',");
 
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where CardSN='" + SqlText(oldCardSN) + "' ");
+            strSql.Append(" where CardSN='" + SafeSql(oldCardSN) + "' ");
             return strSql.ToString();
         }
 
@@ -1507,12 +1507,12 @@ namespace Cyribex.BLL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("Update Business_Card Set ");
 
-            strSql.Append("CardSN = '" + SqlText(newCardSN) + "',");
+            strSql.Append("CardSN = '" + SafeSql(newCardSN) + "',");
 
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where CardSN='" + SqlText(oldCardSN) + "' ");
+            strSql.Append(" where CardSN='" + SafeSql(oldCardSN) + "' ");
             return strSql.ToString();
         }
 
@@ -1526,12 +1526,12 @@ namespace Cyribex.BLL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("Update Customer_Card Set ");
 
-            strSql.Append("CardSN = '" + SqlText(newCardSN) + "',");
+            strSql.Append("CardSN = '" + SafeSql(newCardSN) + "',");
 
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where CardSN='" + SqlText(oldCardSN) + "' ");
+            strSql.Append(" where CardSN='" + SafeSql(oldCardSN) + "' ");
             return strSql.ToString();
         }
 
@@ -1546,12 +1546,12 @@ namespace Cyribex.BLL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("Update Customer_Card_Technic Set ");
 
-            strSql.Append("CardSN = '" + SqlText(newCardSN) + "',");
+            strSql.Append("CardSN = '" + SafeSql(newCardSN) + "',");
 
             int ix = strSql.ToString().LastIndexOf(",");
             strSql.Remove(ix, 1);
 
-            strSql.Append(" where CardSN='" + SqlText(oldCardSN) + "' ");
+            strSql.Append(" where CardSN='" + SafeSql(oldCardSN) + "' ");
             return strSql.ToString();
         }
 

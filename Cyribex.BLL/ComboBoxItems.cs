@@ -46,11 +46,11 @@ namespace Cyribex.BLL
 
         public Cyribex.Model.ComboBoxItems GetModel(string type)
 		{
-			Query q = new Query();
+			Query query = new Query();
 			Cyribex.Model.ComboBoxItems model=null;
             // Single quotes are doubled so the type can sit inside a quoted SQL literal; a null
             // type is searched as an empty string.
-            DataTable dt = q.SelectData("*", "ComboBoxItems", "Type = '" + (type ?? "").Replace("'", "''") + "'", "");
+            DataTable dt = query.SelectData("*", "ComboBoxItems", "Type = '" + (type ?? "").Replace("'", "''") + "'", "");
             // No match gives back null, so callers must check the result.
             if (dt.Rows.Count > 0)
 			{

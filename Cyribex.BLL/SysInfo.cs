@@ -4,7 +4,7 @@ using Cyribex.DALFactory;
 namespace Cyribex.BLL
 {
 	/// <summary>
-	/// 业务逻辑类sysInfo 的摘要说明。
+	/// 业务逻辑类SysInfo 的摘要说明。
 	/// </summary>
 	public class SysInfo
 	{

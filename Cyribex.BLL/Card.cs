@@ -48,11 +48,11 @@ namespace Cyribex.BLL
 
         public Cyribex.Model.Card GetModel(string CardGuid)
 		{
-			Query q = new Query();
+			Query query = new Query();
 			Cyribex.Model.Card model = null;
             // A null CardGuid becomes an empty string, and quotes are doubled so it stays one SQL
             // literal.
-            DataTable dt = q.SelectData("*", "Card", "IGuid = '" + (CardGuid ?? "").Replace("'", "''") + "'", "");
+            DataTable dt = query.SelectData("*", "Card", "IGuid = '" + (CardGuid ?? "").Replace("'", "''") + "'", "");
             if (dt.Rows.Count > 0)
 			{
 				model = new Cyribex.Model.Card();

@@ -32,7 +32,7 @@ namespace Cyribex.BLL
             bll.ExecuteTran(arr);
         }
 
-        private static string SqlText(string value)
+        private static string SafeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
@@ -45,17 +45,17 @@ namespace Cyribex.BLL
             if (model.SalonName != null)
             {
                 strSql1.Append("SalonName,");
-                strSql2.Append("'" + SqlText(model.SalonName) + "',");
+                strSql2.Append("'" + SafeSql(model.SalonName) + "',");
             }
             if (model.BusinessDate != null)
             {
                 strSql1.Append("BusinessDate,");
-                strSql2.Append("'" + SqlText(model.BusinessDate) + "',");
+                strSql2.Append("'" + SafeSql(model.BusinessDate) + "',");
             }
             if (model.Type != null)
             {
                 strSql1.Append("Type,");
-                strSql2.Append("'" + SqlText(model.Type) + "',");
+                strSql2.Append("'" + SafeSql(model.Type) + "',");
             }
             if (model.Total != null)
             {
@@ -65,32 +65,32 @@ namespace Cyribex.BLL
             if (model.UserName != null)
             {
                 strSql1.Append("UserName,");
-                strSql2.Append("'" + SqlText(model.UserName) + "',");
+                strSql2.Append("'" + SafeSql(model.UserName) + "',");
             }
             if (model.Summary != null)
             {
                 strSql1.Append("Summary,");
-                strSql2.Append("'" + SqlText(model.Summary) + "',");
+                strSql2.Append("'" + SafeSql(model.Summary) + "',");
             }
             if (model.Content != null)
             {
                 strSql1.Append("Content,");
-                strSql2.Append("'" + SqlText(model.Content) + "',");
+                strSql2.Append("'" + SafeSql(model.Content) + "',");
             }
             if (model.Remark != null)
             {
                 strSql1.Append("Remark,");
-                strSql2.Append("'" + SqlText(model.Remark) + "',");
+                strSql2.Append("'" + SafeSql(model.Remark) + "',");
             }
             if (model.InOrTo != null)
             {
                 strSql1.Append("InOrTo,");
-                strSql2.Append("'" + SqlText(model.InOrTo) + "',");
+                strSql2.Append("'" + SafeSql(model.InOrTo) + "',");
             }
             if (model.BusinessGuid != null)
             {
                 strSql1.Append("BusinessGuid,");
-                strSql2.Append("'" + SqlText(model.BusinessGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.BusinessGuid) + "',");
             }
             strSql.Append("insert into Stock_List(");
             strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
@@ -112,12 +112,12 @@ namespace Cyribex.BLL
             if (model.ProductID != null)
             {
                 strSql1.Append("ProductID,");
-                strSql2.Append("'" + SqlText(model.ProductID) + "',");
+                strSql2.Append("'" + SafeSql(model.ProductID) + "',");
             }
             if (model.ProductName != null)
             {
                 strSql1.Append("ProductName,");
-                strSql2.Append("'" + SqlText(model.ProductName) + "',");
+                strSql2.Append("'" + SafeSql(model.ProductName) + "',");
             }
             if (model.INum != null)
             {
@@ -136,12 +136,12 @@ namespace Cyribex.BLL
             if (model.IRemark != null)
             {
                 strSql1.Append("IRemark,");
-                strSql2.Append("'" + SqlText(model.IRemark) + "',");
+                strSql2.Append("'" + SafeSql(model.IRemark) + "',");
             }
             if (model.BusinessGuid != null)
             {
                 strSql1.Append("BusinessGuid,");
-                strSql2.Append("'" + SqlText(model.BusinessGuid) + "',");
+                strSql2.Append("'" + SafeSql(model.BusinessGuid) + "',");
             }
             strSql.Append("insert into Stock_List_Mx(");
             strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
@@ -154,11 +154,11 @@ namespace Cyribex.BLL
 
         public void UpdateStock(List<Cyribex.Model.Stock_List_Mx> list,bool IsInStock ,ArrayList arr,string salonName) {
             
-            bool isWillAdd = false ;
+            bool found = false ;
             List<Cyribex.Model.Stock> listStock=new List<Model.Stock>();
             foreach (Cyribex.Model.Stock_List_Mx model in list)
             {
-                isWillAdd = false;
+                found = false;
                 var modelStock = new Cyribex.Model.Stock();
                 modelStock.ProductID = model.ProductID;
                 modelStock.ProductName = model.ProductName;
@@ -169,11 +169,11 @@ namespace Cyribex.BLL
                     if (modelStock.ProductID == item.ProductID )
                     {
                         item.ProductNum = item.ProductNum + modelStock.ProductNum;
-                        isWillAdd = true;
+                        found = true;
                         break;
                     }
                 }
-                if (!isWillAdd)
+                if (!found)
                 {
                     listStock.Add(modelStock);
                 }
@@ -210,17 +210,17 @@ namespace Cyribex.BLL
             if (model.SalonName != null)
             {
                 strSql1.Append("SalonName,");
-                strSql2.Append("'" + SqlText(model.SalonName) + "',");
+                strSql2.Append("'" + SafeSql(model.SalonName) + "',");
             }
             if (model.ProductID != null)
             {
                 strSql1.Append("ProductID,");
-                strSql2.Append("'" + SqlText(model.ProductID) + "',");
+                strSql2.Append("'" + SafeSql(model.ProductID) + "',");
             }
             if (model.ProductName != null)
             {
                 strSql1.Append("ProductName,");
-                strSql2.Append("'" + SqlText(model.ProductName) + "',");
+                strSql2.Append("'" + SafeSql(model.ProductName) + "',");
             }
             if (model.ProductNum != null)
             {
@@ -241,7 +241,7 @@ namespace Cyribex.BLL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update Stock set ");
             strSql.Append("ProductNum = ProductNum + " + model.ProductNum + " ");
-            strSql.Append("where SalonName='" + SqlText(model.SalonName) + "' and ProductID='" + SqlText(model.ProductID) + "' ");
+            strSql.Append("where SalonName='" + SafeSql(model.SalonName) + "' and ProductID='" + SafeSql(model.ProductID) + "' ");
             return strSql.ToString();
         }
 

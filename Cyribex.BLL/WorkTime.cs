@@ -4,7 +4,7 @@ using Cyribex.DALFactory;
 namespace Cyribex.BLL
 {
 	/// <summary>
-	/// 业务逻辑类workTime 的摘要说明。
+	/// 业务逻辑类WorkTime 的摘要说明。
 	/// </summary>
 	public class WorkTime
 	{
