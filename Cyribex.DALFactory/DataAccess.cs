@@ -32,11 +32,11 @@ namespace Cyribex.DALFactory
         public static object CreateObject( string AssemblyPath, string className)
         {
 			//从缓存获取。
-			object  objType = cache.GetObject(className);
+			object instance = cache.GetObject(className);
 			// A cache miss creates the instance and stores it, so each class name maps to one
 			// shared object reused by every later caller. DAL classes therefore must not keep
 			// per-call state in fields.
-			if (objType == null)
+			if (instance == null)
 			{
 				// If CreateInstance finds no type with that name it returns null rather than
 				// throwing. The null is then cached and returned, and the Create method that
@@ -47,9 +47,9 @@ namespace Cyribex.DALFactory
 					// same string is also the namespace prefix for every class name below. So the
 					// configured "DAL" value must equal both the assembly name and its root
 					// namespace, or each lookup fails.
-					objType = Assembly.Load(AssemblyPath).CreateInstance(className);
+					instance = Assembly.Load(AssemblyPath).CreateInstance(className);
 					//写入缓存
-					cache.SaveCache(className, objType);
+					cache.SaveCache(className, instance);
 				}
 				catch(Exception ex)
 				{
@@ -61,7 +61,7 @@ namespace Cyribex.DALFactory
 			}
 			// The returned object is untyped; the caller's cast to the expected interface throws
 			// InvalidCastException if the named class does not implement it.
-			return objType;
+			return instance;
         }
 		#region static method to create DAL components
         /// <summary>
@@ -75,10 +75,10 @@ namespace Cyribex.DALFactory
 			// The cache key is the full class name, for example "X.Product" when the setting is
 			// "X". The assembly argument is not part of the key, so two assemblies exposing the
 			// same full name would share one cache entry.
-			object objType = CreateObject(AssemblyPath, ClassNamespace);
+			object instance = CreateObject(AssemblyPath, ClassNamespace);
 			// The cast fails if the configured assembly's Product class does not implement
 			// IProduct.
-			return (Cyribex.IDAL.IProduct)objType;
+			return (Cyribex.IDAL.IProduct)instance;
 		}
 		#endregion
 
@@ -93,8 +93,8 @@ namespace Cyribex.DALFactory
             string ClassNamespace =AssemblyPath + ".ComboBoxItems";
 			// The class name is the configured prefix plus ".ComboBoxItems", and it must match the
 			// type name exactly, including case.
-			object objType = CreateObject(AssemblyPath, ClassNamespace);
-			return (Cyribex.IDAL.IComboBoxItems)objType;
+			object instance = CreateObject(AssemblyPath, ClassNamespace);
+			return (Cyribex.IDAL.IComboBoxItems)instance;
 		}
 		#endregion
 
@@ -107,12 +107,12 @@ namespace Cyribex.DALFactory
         {
             //构造类名_
             string ClassNamespace = AssemblyPath + ".Technic";
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.ITechnic)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.ITechnic)instance;
         }
         #endregion
 
-        #region static method to create DALl components
+        #region static method to create DAL components
         /// <summary>
         /// 创建会员卡DAL层对象
         /// </summary>
@@ -123,8 +123,8 @@ namespace Cyribex.DALFactory
             string ClassNamespace = AssemblyPath + ".Card";
             // Card and Card_Technic are separate types with separate cache entries, even though
             // one name contains the other.
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.ICard)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.ICard)instance;
         }
         #endregion
 
@@ -137,8 +137,8 @@ namespace Cyribex.DALFactory
         {
             //构造类名_
             string ClassNamespace = AssemblyPath + ".Card_Technic";
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.ICard_Technic)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.ICard_Technic)instance;
         }
         #endregion
 
@@ -151,8 +151,8 @@ namespace Cyribex.DALFactory
 		{           
 			//构造类名_
             string ClassNamespace =AssemblyPath + ".Deduct";
-			object objType = CreateObject(AssemblyPath, ClassNamespace);
-			return (Cyribex.IDAL.IDeduct)objType;
+			object instance = CreateObject(AssemblyPath, ClassNamespace);
+			return (Cyribex.IDAL.IDeduct)instance;
 		}
 		#endregion
 
@@ -165,8 +165,8 @@ namespace Cyribex.DALFactory
 		{           
 			//构造类名_
             string ClassNamespace =AssemblyPath + ".Employee";
-			object objType = CreateObject(AssemblyPath, ClassNamespace);
-			return (Cyribex.IDAL.IEmployee)objType;
+			object instance = CreateObject(AssemblyPath, ClassNamespace);
+			return (Cyribex.IDAL.IEmployee)instance;
 		}
 		#endregion 
 
@@ -179,8 +179,8 @@ namespace Cyribex.DALFactory
         {
             //构造类名_
             string ClassNamespace = AssemblyPath + ".Customer";
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.ICustomer)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.ICustomer)instance;
         }
         #endregion 
 
@@ -193,8 +193,8 @@ namespace Cyribex.DALFactory
         {
             //构造类名_
             string ClassNamespace = AssemblyPath + ".Business";
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.IBusiness)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.IBusiness)instance;
         }
         #endregion
 
@@ -207,8 +207,8 @@ namespace Cyribex.DALFactory
         {
             //构造类名_
             string ClassNamespace = AssemblyPath + ".SysInfo";
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.ISysInfo)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.ISysInfo)instance;
         }
         #endregion 
 
@@ -221,8 +221,8 @@ namespace Cyribex.DALFactory
         {
             //构造类名_
             string ClassNamespace = AssemblyPath + ".SMSInfo";
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.ISMSInfo)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.ISMSInfo)instance;
         }
         #endregion 
 
@@ -235,8 +235,8 @@ namespace Cyribex.DALFactory
         {
             //构造类名_
             string ClassNamespace = AssemblyPath + ".Query";
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.IQuery)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.IQuery)instance;
         }
         #endregion 
 
@@ -249,8 +249,8 @@ namespace Cyribex.DALFactory
         {
             //构造类名_
             string ClassNamespace = AssemblyPath + ".UserManage";
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.IUserManage)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.IUserManage)instance;
         }
         #endregion 
 
@@ -263,8 +263,8 @@ namespace Cyribex.DALFactory
         {
             //构造类名_
             string ClassNamespace = AssemblyPath + ".WorkTime";
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.IWorkTime)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.IWorkTime)instance;
         }
         #endregion
 
@@ -277,8 +277,8 @@ namespace Cyribex.DALFactory
         {
             //构造类名_
             string ClassNamespace = AssemblyPath + ".WorkAttendance";
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.IWorkAttendance)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.IWorkAttendance)instance;
         }
         #endregion 
 
@@ -293,8 +293,8 @@ namespace Cyribex.DALFactory
             string ClassNamespace = AssemblyPath + ".Customer_Card";
             // The class name keeps the underscore, so the DAL type must be named Customer_Card,
             // not CustomerCard.
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.ICustomer_Card)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.ICustomer_Card)instance;
         }
         #endregion 
 
@@ -309,8 +309,8 @@ namespace Cyribex.DALFactory
             string ClassNamespace = AssemblyPath + ".Customer_Card_Technic";
             // The suffix must match the full underscored type name; it is not built from the
             // Customer_Card result.
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.ICustomer_Card_Technic)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.ICustomer_Card_Technic)instance;
         }
         #endregion 
 
@@ -323,8 +323,8 @@ namespace Cyribex.DALFactory
         {
             //构造类名_
             string ClassNamespace = AssemblyPath + ".Expense";
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.IExpense)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.IExpense)instance;
         }
         #endregion
 
@@ -339,8 +339,8 @@ namespace Cyribex.DALFactory
             string ClassNamespace = AssemblyPath + ".Stock";
             // Stock, Stock_List and Stock_List_Mx are distinct class names, each created and
             // cached on its own.
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.IStock)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.IStock)instance;
         }
         #endregion 
 
@@ -355,8 +355,8 @@ namespace Cyribex.DALFactory
             string ClassNamespace = AssemblyPath + ".Stock_List";
             // Each call after the first returns the same cached Stock_List instance as earlier
             // callers.
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.IStock_List)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.IStock_List)instance;
         }
         #endregion 
 
@@ -371,8 +371,8 @@ namespace Cyribex.DALFactory
             string ClassNamespace = AssemblyPath + ".Stock_List_Mx";
             // The name ends in "_Mx" exactly as given; a type declared under any other spelling is
             // not found.
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.IStock_List_Mx)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.IStock_List_Mx)instance;
         }
         #endregion 
 
@@ -387,8 +387,8 @@ namespace Cyribex.DALFactory
             string ClassNamespace = AssemblyPath + ".Promotion";
             // This follows the same rule as every other factory method: prefix plus class name, a
             // shared cached instance, and a cast to the matching interface.
-            object objType = CreateObject(AssemblyPath, ClassNamespace);
-            return (Cyribex.IDAL.IPromotion)objType;
+            object instance = CreateObject(AssemblyPath, ClassNamespace);
+            return (Cyribex.IDAL.IPromotion)instance;
         }
         #endregion
 	}
