@@ -40,10 +40,10 @@ namespace Cyribex.AccessDAL
 				// the current culture.
 				strSql2.Append("'"+model.BusinessDate+"',");
 			}
-			if (model.WorkOder != null)
+			if (model.WorkOrder != null)
 			{
 				strSql1.Append("WorkOder,");
-				strSql2.Append("'"+SafeSql(model.WorkOder)+"',");
+				strSql2.Append("'"+SafeSql(model.WorkOrder)+"',");
 			}
 			if (model.StartTime != null)
 			{
@@ -83,9 +83,9 @@ namespace Cyribex.AccessDAL
 			// Only shift order, times and state are updatable. Employee, date and salon stay as
 			// inserted.
 			strSql.Append("update WorkAttendance set ");
-			if (model.WorkOder != null)
+			if (model.WorkOrder != null)
 			{
-				strSql.Append("WorkOder='"+SafeSql(model.WorkOder)+"',");
+				strSql.Append("WorkOder='"+SafeSql(model.WorkOrder)+"',");
 			}
 			if (model.StartTime != null)
 			{

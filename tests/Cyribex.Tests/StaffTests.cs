@@ -28,8 +28,8 @@ namespace Cyribex.Tests
             TestDatabase.Fresh();
             WorkAttendance bll = new WorkAttendance();
             DateTime today = DateTime.Today;
-            bll.Add(new Model.WorkAttendance { EmployeeID = "001", EmployeeName = "张三", BusinessDate = today, WorkOder = "早班", StartTime = "09:00", State = "上班", SalonName = "总店" });
-            bll.Add(new Model.WorkAttendance { EmployeeID = "001", EmployeeName = "张三", BusinessDate = today.AddDays(-1), WorkOder = "早班", StartTime = "09:00", State = "上班" });
+            bll.Add(new Model.WorkAttendance { EmployeeID = "001", EmployeeName = "张三", BusinessDate = today, WorkOrder = "早班", StartTime = "09:00", State = "上班", SalonName = "总店" });
+            bll.Add(new Model.WorkAttendance { EmployeeID = "001", EmployeeName = "张三", BusinessDate = today.AddDays(-1), WorkOrder = "早班", StartTime = "09:00", State = "上班" });
             bll.Update(new Model.WorkAttendance { EmployeeID = "001", BusinessDate = today, EndTime = "18:00", State = "下班" });
             DataRow row = TestDatabase.Select("WorkAttendance", "EmployeeID='001' AND EndTime='18:00'").Rows[0];
             Assert.Equal(today, row["BusinessDate"]);

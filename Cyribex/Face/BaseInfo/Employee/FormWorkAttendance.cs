@@ -55,7 +55,7 @@ namespace Cyribex.Face.BaseInfo.Employee
                 if (workState == "上班")
                 {
                     model.EmployeeName = r["EmployeeName"].ToString();
-                    model.WorkOder = workOrder;
+                    model.WorkOrder = workOrder;
                     model.StartTime = workTime;
                     model.SalonName = ConfigHelper.GetConfiguration("LocalHostName");
                     bll.Add(model);

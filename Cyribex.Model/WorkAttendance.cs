@@ -15,10 +15,6 @@ namespace Cyribex.Model
         {
         }
 
-        /// <summary>
-        /// The field is spelled _workoder and the property WorkOder, unlike WorkTime.WorkOrder.
-        /// Serialized names follow these spellings, so renaming either one changes the stored form.
-        /// </summary>
         private string _employeeid;
         private string _employeename;
         /// <summary>
@@ -26,7 +22,7 @@ namespace Cyribex.Model
         /// with a time needs parsing elsewhere.
         /// </summary>
         private DateTime? _businessdate;
-        private string _workoder;
+        private string _workorder;
         private string _starttime;
         private string _endtime;
         /// <summary>
@@ -61,10 +57,10 @@ namespace Cyribex.Model
         /// <summary>
         /// 上班时间段
         /// </summary>
-        public string WorkOder
+        public string WorkOrder
         {
-            set { _workoder = value; }
-            get { return _workoder; }
+            set { _workorder = value; }
+            get { return _workorder; }
         }
         /// <summary>
         /// 上班时间
