@@ -14,7 +14,7 @@ namespace Cyribex.DBUtility.AccessHelper
         /// <summary>
         /// 数据库连接字符串
         /// </summary>
-        public static string connectionString
+        public static string ConnectionString
         {
             get { return PubConstant.ConnectionString; }
         }
@@ -26,7 +26,7 @@ namespace Cyribex.DBUtility.AccessHelper
         /// </summary>
         public static int ExecuteSql(string SQLString)
         {
-            using (OleDbConnection connection = new OleDbConnection(connectionString))
+            using (OleDbConnection connection = new OleDbConnection(ConnectionString))
             using (OleDbCommand cmd = new OleDbCommand(SQLString, connection))
             {
                 connection.Open();
@@ -39,7 +39,7 @@ namespace Cyribex.DBUtility.AccessHelper
         /// </summary>
         public static object GetIdentity(string SQLString)
         {
-            using (OleDbConnection connection = new OleDbConnection(connectionString))
+            using (OleDbConnection connection = new OleDbConnection(ConnectionString))
             using (OleDbCommand cmd = new OleDbCommand(SQLString, connection))
             {
                 connection.Open();
@@ -54,7 +54,7 @@ namespace Cyribex.DBUtility.AccessHelper
         /// </summary>
         public static void ExecuteSqlTran(ArrayList SQLStringList)
         {
-            using (OleDbConnection conn = new OleDbConnection(connectionString))
+            using (OleDbConnection conn = new OleDbConnection(ConnectionString))
             {
                 conn.Open();
                 OleDbTransaction tx = conn.BeginTransaction();
@@ -87,7 +87,7 @@ namespace Cyribex.DBUtility.AccessHelper
         /// </summary>
         public static object GetSingle(string SQLString)
         {
-            using (OleDbConnection connection = new OleDbConnection(connectionString))
+            using (OleDbConnection connection = new OleDbConnection(ConnectionString))
             using (OleDbCommand cmd = new OleDbCommand(SQLString, connection))
             {
                 connection.Open();
@@ -100,7 +100,7 @@ namespace Cyribex.DBUtility.AccessHelper
         /// </summary>
         public static DataTable GetDataTable(string SQLString)
         {
-            using (OleDbConnection connection = new OleDbConnection(connectionString))
+            using (OleDbConnection connection = new OleDbConnection(ConnectionString))
             {
                 DataTable dt = new DataTable();
                 OleDbDataAdapter command = new OleDbDataAdapter(SQLString, connection);
@@ -114,7 +114,7 @@ namespace Cyribex.DBUtility.AccessHelper
         /// </summary>
         public static void UpdateTable(DataTable dt, string SQLString)
         {
-            using (OleDbConnection connection = new OleDbConnection(connectionString))
+            using (OleDbConnection connection = new OleDbConnection(ConnectionString))
             {
                 OleDbDataAdapter adapter = new OleDbDataAdapter(SQLString, connection);
                 OleDbCommandBuilder builder = new OleDbCommandBuilder(adapter);
